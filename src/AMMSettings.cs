@@ -1,0 +1,4 @@
+public class AMMSettings
+{
+    public const string VERSION_NUMBER = "1.6";
+}

@@ -1,0 +1,27 @@
+namespace AnimationOrTween
+{
+	/// <summary>
+	/// 状態タイミング
+	/// </summary>
+	public enum Trigger
+	{
+		/// <summary>
+		/// Unity stores enum fields as numbers, so new triggers go at the end to keep saved values
+		/// pointing at the same trigger.
+		/// </summary>
+		OnClick         = 0,
+		OnHover         = 1,
+		OnPress         = 2,
+		OnHoverTrue     = 3,
+		OnHoverFalse    = 4,
+		OnPressTrue     = 5,
+		OnPressFalse    = 6,
+		OnActivate      = 7,
+		OnActivateTrue  = 8,
+		OnActivateFalse = 9,
+		OnDoubleClick   = 10,
+		OnSelect        = 11,
+		OnSelectTrue    = 12,
+		OnSelectFalse   = 13,
+	}
+}

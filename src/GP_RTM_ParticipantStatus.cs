@@ -1,0 +1,16 @@
+#if UNITY_ANDROID
+
+using UnityEngine;
+
+public enum GP_RTM_ParticipantStatus
+{
+	STATUS_NOT_INVITED_YET=0, 
+	STATUS_INVITED, 
+	STATUS_JOINED, 
+	STATUS_DECLINED, 
+	STATUS_LEFT, 
+	STATUS_FINISHED, 
+	STATUS_UNRESPONSIVE
+}
+
+#endif

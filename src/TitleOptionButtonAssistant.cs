@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(Button))]
+public class TitleOptionButtonAssistant : ButtonAssistant
+{
+    protected override void Click()
+    {
+        base.Click();
+
+        // オプションシーンへ
+        SingletonMonoBehaviour<SceneNavigator>.Instance.MoveScene("Option");
+    }
+}
