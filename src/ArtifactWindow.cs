@@ -14,7 +14,7 @@ public class ArtifactWindow : SingletonWindow<ArtifactWindow>
 
 	public void Show(string jobKey)
 	{
-		if(_state == WindowState.Closed || _state == WindowState.Closing)
+		if(_state == WindowState.Close || _state == WindowState.Closing)
 		{
 			Open();
 			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f, 1);

@@ -25,7 +25,7 @@ public class CommonMessageWindow : SingletonWindow<CommonMessageWindow> {
         _button.Text.text = buttonText;
         _button.gameObject.SetActive(!string.IsNullOrEmpty(buttonText));
 
-        if(_state == WindowState.Closed || _state == WindowState.Closing)
+        if(_state == WindowState.Close || _state == WindowState.Closing)
         {
             Open();
             SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f, 1);

@@ -140,9 +140,9 @@ public class DungeonContinueWindow : DungeonWindow<DungeonContinueWindow>
     /// </summary>
     public void Discontinue(bool isGiveUp)
     {
-        // A give-up records GameOver. A timeout, or being refused a second continue, records
-        // TimeUp.
-        TmpData.Entity.ResultType = isGiveUp ? ResultType.GameOver : ResultType.TimeUp;
+        // A give-up records GiveUp. A timeout, or being refused a second continue, records
+        // GameOver.
+        TmpData.Entity.ResultType = isGiveUp ? ResultType.GiveUp : ResultType.GameOver;
 
         Hide();
         SingletonMonoBehaviour<DungeonInfoWindowManager>.Instance.Hide();

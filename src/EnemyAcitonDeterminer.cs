@@ -65,7 +65,7 @@ public static class EnemyAcitonDeterminer
     /// </summary>
     private static bool ShouldAttack(Enemy enemy)
     {
-        if (enemy.AttackType == AttackType.Close)
+        if (enemy.AttackType == AttackType.Direct)
         {
             // 隣接にプレイヤーがいれば攻撃する。
             if (enemy.CurrentMapPostion.IsWithAdjacent(_player.NextMapPostion))

@@ -123,7 +123,7 @@ public class EventScrollView : VerticalScrollView
             _button.ClickDelegate = () =>
             {
                 // ダンジョンのページを登録
-                SingletonJsonData<UserData>.Entity.RegisterBook(BookType.Monster, "Dungeon");
+                SingletonJsonData<UserData>.Entity.RegisterBook(BookType.Enemy, "Dungeon");
 
                 if (TmpData.Entity.EventKey == "AskedKing")
                 {

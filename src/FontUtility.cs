@@ -18,7 +18,7 @@ public static class FontUtility
     {
         get
         {
-            if (SingletonJsonData<SettingData>.Entity.LanguageType == GameConst.LanguageType.En)
+            if (SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.English)
             {
                 return _enFont;
             }
@@ -33,7 +33,7 @@ public static class FontUtility
     {
         get
         {
-            if (SingletonJsonData<SettingData>.Entity.LanguageType == GameConst.LanguageType.En)
+            if (SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.English)
             {
                 return -5f;
             }
@@ -48,7 +48,7 @@ public static class FontUtility
     {
         get
         {
-            if (SingletonJsonData<SettingData>.Entity.LanguageType == GameConst.LanguageType.En)
+            if (SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.English)
             {
                 return 0f;
             }

@@ -6,7 +6,7 @@ public class TrapCallMonsterAnimation : TrapAnimation
     public override void Play(System.Action applyEffect, System.Action callback)
     {
         base.Play(applyEffect, callback);
-        SEManager.Instance.PlaySE(SEKey.TrapCallMonster);
+        SEManager.Instance.PlaySE(AudioName.SE_TRAP_CALL_MONSTER);
 
         // The effect value must parse as an int, or int.Parse throws.
         var callMonsterNum = int.Parse(TrapData.Entity.GetEffectValue("CallMonster"));
@@ -20,7 +20,7 @@ public class TrapCallMonsterAnimation : TrapAnimation
         foreach (var enemy in enemyList)
         {
             MapManager.Instance.CharacterChunk.AddEnemy(enemy);
-            var explosionEffect = Instantiate(Resources.Load<GameObject>(ResourceFilePath.ExplosionEffect));
+            var explosionEffect = Instantiate(Resources.Load<GameObject>(ResourcesFilePath.PREFAB_EXPLOSION_EFFECT));
             explosionEffect.transform.position = enemy.CurrentMapPostion.ToWorldPoistion();
             // Uses the last explosion's length. With no enemies it stays 0.
             animationDuration = explosionEffect.GetComponent<FlipAnimation>().Duration;

@@ -171,7 +171,7 @@ public class TrapTrigger : RideObject
 		{
 			message = string.Format(TextData.Entity.Get("OperateCallTrap"));
 		}
-		else if(trapEffectType == TrapEffectType.DamageValue)
+		else if(trapEffectType == TrapEffectType.Damage)
 		{
 			message = string.Format(TextData.Entity.Get("OperateDamageTrap"), damage);
 		}
@@ -180,7 +180,7 @@ public class TrapTrigger : RideObject
 		System.Action messageCallback = () => {DungeonInfoWindowManager.Instance.AddInfo(message);};
 
 		//ダメージ表示のときはダメージ値の反映
-		if(trapEffectType == TrapEffectType.DamageValue)
+		if(trapEffectType == TrapEffectType.Damage)
 		{
 			// Damage is applied only for DamageValue, at the point the animation calls the message
 			// callback.

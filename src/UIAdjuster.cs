@@ -80,7 +80,7 @@ public class UIAdjuster : MonoBehaviour
     /// <returns>The screen size rate.</returns>
     /// <param name="defultScreenSize">Defult screen size.</param>
     /// <param name="isStandardHeight">Is standard height.</param>
-	protected static Single GetScreenSizeRate(Vector2 defultScreenSize, Boolean isStandardHeight)
+	protected static Single GetScreenSizeRate(Vector2 defultScreenSize, Boolean isStandardHeight = false)
 	{
 		// With isStandardHeight false the result is (640/960)/(w/h). A 640x1136 screen against a
 		// 640x960 base gives 0.667/0.563 ≈ 1.18. Above 1 means taller than the base.
