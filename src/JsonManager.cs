@@ -102,7 +102,7 @@ public static class JsonManager {
         using (var memoryStream = new MemoryStream(encryptedStringBytes))
         using (var cryptoStream = new CryptoStream(memoryStream, _decryptor, CryptoStreamMode.Read))
         {
-            cryptoStream.Read(decryptedStringBytes, 0, decryptedStringBytes.Length);
+            cryptoStream.ReadAtLeast(decryptedStringBytes, decryptedStringBytes.Length, false);
             return Encoding.UTF8.GetString(decryptedStringBytes);
         }
     }
