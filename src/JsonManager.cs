@@ -28,6 +28,8 @@ public static class JsonManager {
         aes.Padding = PaddingMode.PKCS7;
         aes.Mode = CipherMode.CBC;
         aes.Key = Encoding.UTF8.GetBytes("YOUR_AES_KEY_16B");
+        // A fixed IV, so that data saved by one start can be read by the next (the default IV is random).
+        aes.IV = Encoding.UTF8.GetBytes("YOUR_AES_IV_16BY");
 
         // 暗号化/復号化器を作成する
         _encryptor = aes.CreateEncryptor();

@@ -37,6 +37,11 @@ public class ResumeData : SingletonJsonData<ResumeData>, ISerializationCallbackR
     /// </summary>
     public List<MapTipInfo> MapTipInfoList = new List<MapTipInfo>();
 
+    /// <summary>
+    /// Hooked here too: a ResumeData made without a save file is never deserialized.
+    /// </summary>
+    public ResumeData() { SceneNavigator.Instance.OnFinishedFadeIn += FinishedFadeIn; }
+
     public string LastSceneName { get { return _lastSceneName; } }
     public string EventKey { get { return _eventKey; } }
     public ResultType ResultType { get { return _resultType; } }
@@ -96,6 +101,7 @@ public class ResumeData : SingletonJsonData<ResumeData>, ISerializationCallbackR
 
         // マップサイズ
         _mapSize = _mapManager.MapSize;
+        MapTipInfoList = new List<MapTipInfo>(_mapManager.MapTipChunk.InfoList);   // マップタイル
 
         // プレイヤーの位置
         _playerPosition = _mapManager.CharacterChunk.Player.CurrentMapPostion;                     // プレイヤーの位置

@@ -53,6 +53,13 @@ namespace UnityEngine.UI
 	{
 		public Vector2 cellSize { get; set; } = new Vector2(100, 100);
 		public Vector2 spacing { get; set; }
+
+		// The layout pass: the active children, cell by cell in one row from the origin.
+		void LateUpdate()
+		{
+			int i = 0;
+			foreach (Transform child in transform) if (child.gameObject.activeSelf) child.localPosition = new Vector3((cellSize.x + spacing.x) * i++, 0, 0);
+		}
 	}
 
 	public struct UIVertex

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The dungeon floor: built from Title, its bosses, its screen, and rebuilt after quitting.</summary>
+public class FloorTests
+{
+	/// <summary>A fresh app run on the given save folder: the real start (Load), run until Title or the saved scene.</summary>
+	static void StartApp(string saveFolder)
+	{
+		EngineHost.Reset();
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
+		// A new run of the app loads its saved data again.
+		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>), typeof(TmpData) })
+			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Host.Program.Boot();
+		EngineHost.Run(2f);
+	}
+
+	static string NewSaveFolder() => Path.Combine(Path.GetTempPath(), "floor-tests-" + Guid.NewGuid());
+
+	/// <summary>Tap to play (the first artifact held, so no first-time event) and wait for the floor.</summary>
+	static void TapToPlay()
+	{
+		SingletonJsonData<UserData>.Entity.SaveArtifact(SingletonJsonData<UserData>.Entity.CurrentJobKey, "Artifact0");
+		EngineHost.Tap(GameObject.Find("TapToPlay"));
+		EngineHost.Run(2f);
+	}
+
+	static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+
+	[Fact]
+	public void TapToPlayBuildsFloorOneAndShowsItsStatus()
+	{
+		StartApp(NewSaveFolder());
+		TapToPlay();
+
+		var map = MapManager.Instance;
+		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
+		Assert.Equal(1, DungeonData.CurrentHerarchy);
+		Assert.Contains(map.MapTipChunk.InfoList, tip => tip.IsWall);
+		Assert.Contains(map.MapTipChunk.InfoList, tip => !tip.IsWall);
+		Assert.True(map.MapSize.IsInRange(map.CharacterChunk.Player.CurrentMapPostion));
+		Assert.NotEmpty(map.CharacterChunk.EnemyList);
+		Assert.NotNull(map.RideObjectChunk.Stairs);
+		Assert.Equal(SingletonExcelData<LevelData>.Entity.GetTrapNum() > 0, map.RideObjectChunk.TrapInfoList.Count > 0);
+		Assert.NotEmpty(map.FacilityChunk.TreasureInfoList);
+
+		Assert.Equal("01", Text("DungeonHerarchyText"));
+		Assert.Equal(DungeonData.PlayerHP.ToString("D2"), Text("CurrentHP"));
+		Assert.Equal("0000", Text("DungeonCoinText"));
+		Assert.Equal(SingletonExcelData<JobData>.Entity.GetAtk(SingletonJsonData<UserData>.Entity.CurrentJobKey, true).ToString(), Text("JobAtk"));
+		Assert.Equal("00", Text("WeaponDcy"));
+	}
+
+	[Fact]
+	public void DragonFloorAndTheFloorPastFiftyGetTheirBosses()
+	{
+		StartApp(NewSaveFolder());
+		DungeonData.Reset(false);
+		while (DungeonData.CurrentHerarchy < 30) DungeonData.IncreaseHerarchy();
+		SceneManager.LoadScene("Dungeon");
+		EngineHost.Frame();
+
+		Assert.Equal(MapType.Dragon, MapManager.Instance.CurrentMapType);
+		Assert.Contains(MapManager.Instance.CharacterChunk.EnemyList, enemy => enemy.Key == "Dragon30");
+		Assert.NotEmpty(MapManager.Instance.FacilityChunk.StatueInfoList);   // every third floor
+
+		// The magic gate of floor 50 leads on to the last boss.
+		while (DungeonData.CurrentHerarchy < 51) DungeonData.IncreaseHerarchy();
+		SceneManager.LoadScene("Dungeon");
+		EngineHost.Frame();
+
+		Assert.Equal(MapType.Borudofu, MapManager.Instance.CurrentMapType);
+		Assert.NotNull(MapManager.Instance.CharacterChunk.GetLastBoss());
+		Assert.NotEmpty(MapManager.Instance.RideObjectChunk.WarpGateList);
+	}
+
+	/// <summary>What makes a floor the same floor: tiles, player, enemies, stairs, traps and treasure boxes where they were.</summary>
+	static string Floor()
+	{
+		var map = MapManager.Instance;
+		var parts = map.MapTipChunk.InfoList.Select(tip => tip.Position + tip.SpriteName)
+			.Concat(map.CharacterChunk.EnemyList.Select(enemy => enemy.Key + enemy.CurrentMapPostion + enemy.CurrentHP))
+			.Concat(map.RideObjectChunk.TrapInfoList.Select(trap => trap.Key + trap.Position))
+			.Concat(map.FacilityChunk.TreasureInfoList.Select(box => box.TreasureKey + box.Position))
+			.OrderBy(part => part, StringComparer.Ordinal);
+		return DungeonData.CurrentHerarchy + " " + map.CharacterChunk.Player.CurrentMapPostion + " " + map.RideObjectChunk.Stairs.Postion + " " + string.Join(" ", parts);
+	}
+
+	[Fact]
+	public void QuittingInTheDungeonAndStartingAgainRebuildsTheSameFloor()
+	{
+		var saveFolder = NewSaveFolder();
+		StartApp(saveFolder);
+		TapToPlay();
+		var floor = Floor();
+		EngineHost.ApplicationQuit();
+
+		StartApp(saveFolder);
+
+		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
+		Assert.Equal(floor, Floor());
+		Assert.False(TmpData.Entity.IsRegeneratingMap);   // the next floor is a new one
+	}
+
+	[Fact]
+	public void MapPositionGivesDirectionDistanceAndAdjacencyAsEnemiesUseThem()
+	{
+		var position = new MapPosition(2, 2);
+		Assert.Equal(DirectionType.Right, position.GetDirection(new MapPosition(5, 3)));
+		Assert.Equal(DirectionType.Bottom, position.GetDirection(new MapPosition(2, 0)));
+		Assert.Equal(4, position.GetDistance(new MapPosition(5, 3)));
+		Assert.True(position.IsWithAdjacent(new MapPosition(2, 3)));
+		Assert.False(position.IsWithAdjacent(new MapPosition(3, 3)));
+		position.Advance(DirectionType.Top);
+		Assert.Equal(new MapPosition(2, 3), position);
+		Assert.Equal(position, MapPosition.WorldPoistionToMapPosition(position.ToWorldPoistion() + new Vector3(0.2f, -0.3f, 0)));
+	}
+
+	[Fact]
+	public void MapSizeRangeExcludesItsFarEdge()
+	{
+		var size = new MapSize { Width = 10, Height = 8 };
+		Assert.True(size.IsInRange(new MapPosition(0, 0)));
+		Assert.True(size.IsInRange(new MapPosition(9, 7)));
+		Assert.False(size.IsInRange(new MapPosition(10, 7)));
+		Assert.False(size.IsInRange(new MapPosition(0, -1)));
+	}
+}

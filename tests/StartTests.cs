@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The start (Load to Title), the Title and Option screens, and the save data, through the host's boot.</summary>
+public class StartTests
+{
+	static string _saveDirectory;
+
+	/// <summary>A clean engine; with fresh, a new empty save folder. The loaded save data is forgotten, as on a new start.</summary>
+	static void Restart(bool fresh = true)
+	{
+		EngineHost.Reset();
+		if (fresh || _saveDirectory == null)
+		{
+			_saveDirectory = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid());
+			Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", _saveDirectory);
+		}
+		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>) })
+			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	static void BootToTitle()
+	{
+		Host.Program.Boot();
+		EngineHost.Run(3);
+	}
+
+	static GameObject Find(string name) => EngineHost.AllObjects.First(o => o.activeInHierarchy && o.name == name);
+
+	static void Tap(string name)
+	{
+		EngineHost.Tap(Find(name));
+		EngineHost.Run(2);
+	}
+
+	static string Printed(Action action)
+	{
+		var console = Console.Out;
+		var output = new StringWriter();
+		Console.SetOut(output);
+		try { action(); } finally { Console.SetOut(console); }
+		return output.ToString();
+	}
+
+	static string SavePath(string file) => Path.Combine(_saveDirectory, "ptuNKGgyXYKEATEYBewW", file);
+
+	static void SetField(object target, string field, object value) => Host.Kit.Set(target, field, value);
+
+	[Fact]
+	public void StartReachesTitleWithItsMusicBestScoreAndCoins()
+	{
+		Restart();
+		SetField(UserData.Entity, "_bestScore", 12);
+		SetField(UserData.Entity, "_haveCoin", 345);
+		JsonManager.Save();
+		Restart(false);
+
+		BootToTitle();
+
+		Assert.Equal("Title", SceneNavigator.Instance.CurrentSceneName);
+		Assert.Equal("0012", Find("TitleBestScoreText").GetComponent<Text>().text);
+		Assert.Equal("00345", Find("TitleHaveCoinText").GetComponent<Text>().text);
+		var music = BGMManager.Instance.GetComponent<AudioSource>();
+		Assert.True(music.isPlaying);
+		Assert.Equal("BGM_01_Title", music.clip.name);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void OptionLanguageSwitchChangesTheFontsAndIsKept()
+	{
+		Restart();
+		SettingData.Entity.LanguageType = LanguageType.Japanese;
+		BootToTitle();
+		Tap("OptionButton");
+
+		Tap("EnglishButton");
+		Assert.Equal(LanguageType.English, SettingData.Entity.LanguageType);
+		Assert.False(Find("EnglishButton").GetComponent<Button>().interactable);
+		Tap("BackButton");
+
+		Assert.Equal("EN_Font2", Find("TitleBestScoreText").GetComponent<Text>().font.name);
+		Restart(false);
+		Assert.Equal(LanguageType.English, SettingData.Entity.LanguageType);
+	}
+
+	[Fact]
+	public void MutingStopsTheMusicAndSoundsAndIsKept()
+	{
+		Restart();
+		BootToTitle();
+		Tap("OptionButton");
+
+		Tap("BGMOffButton");
+		Tap("SEOffButton");
+		Assert.False(BGMManager.Instance.GetComponent<AudioSource>().isPlaying);
+		Assert.True(SEManager.Instance.IsMute);
+		EngineHost.ApplicationQuit();
+
+		Restart(false);
+		BootToTitle();
+		Assert.True(BGMManager.Instance.IsMute);
+		Assert.False(BGMManager.Instance.GetComponent<AudioSource>().isPlaying);
+		Assert.True(SEManager.Instance.IsMute);
+	}
+
+	[Fact]
+	public void ColourModeButtonIsHiddenUntilPaidAndThenSwitchesTheSprites()
+	{
+		Restart();
+		BootToTitle();
+		Tap("OptionButton");
+		Assert.DoesNotContain(EngineHost.AllObjects, o => o.name == "ChangeColorModeButton" && o.activeInHierarchy);
+
+		UserData.Entity.IsVariableColorMode = true;
+		Tap("BackButton");
+		Tap("OptionButton");
+		var oneBit = SpriteManager.Instance.GetSprite("TitleLogo");
+		Tap("ChangeColorModeButton");
+		Assert.True(UserData.Entity.IsColorMode);
+		Assert.NotSame(oneBit, SpriteManager.Instance.GetSprite("TitleLogo"));
+		Assert.Equal("ThreeBitButton", Find("ChangeColorModeButton").GetComponent<Image>().sprite.name);
+	}
+
+	[Fact]
+	public void SaveDataIsWrittenEncryptedOnPauseEscapeAndQuit()
+	{
+		Restart();
+		BootToTitle();
+		var userData = SavePath("SkXcbRnUwQmtLPyTeKSu");
+		Assert.True(File.Exists(userData)); // written on the fade-out to Title
+		Assert.DoesNotContain("_haveCoin", File.ReadAllText(userData));
+
+		foreach (Action save in new Action[] { () => EngineHost.ApplicationPause(true), () => Host.Program.Command("key Escape 0.1"), EngineHost.ApplicationQuit })
+		{
+			File.Delete(userData);
+			save();
+			Assert.True(File.Exists(userData));
+		}
+		Assert.True(EngineHost.QuitRequested);
+		Assert.True(File.Exists(SavePath("rdEnjxTrEAPyfUcucreG")) && File.Exists(SavePath("juBsFAABRZxuQrNSaQTA")));
+	}
+
+	[Fact]
+	public void SaveDataReadsBackWithLevelsAndStatueEffects()
+	{
+		Restart();
+		UserData.Entity.IncreaseLv("Knight");
+		SettingData.Entity.IsMuteSE = true;
+		DungeonData.StatueEffectTimeDict[StatueEffectType.LifeBlessing] = 3;
+		JsonManager.Save();
+		DungeonData.StatueEffectTimeDict.Clear();
+		Restart(false);
+		BootToTitle(); // LoadToTitle resumes the dungeon data
+
+		Assert.Equal(1, UserData.Entity.GetLv("Knight"));
+		Assert.True(SettingData.Entity.IsMuteSE);
+		Assert.Equal(3, DungeonData.StatueEffectTimeDict[StatueEffectType.LifeBlessing]);
+	}
+
+	[Fact]
+	public void DeveloperLinksOpenTheUrlsAndTheMailer()
+	{
+		Restart();
+		BootToTitle();
+		Tap("OptionButton");
+
+		var printed = Printed(() => { foreach (var link in new[] { "AllAppButton", "ReviewButton", "TwitterButton", "MailButton" }) Tap(link); });
+
+		Assert.Contains("OpenURL: https://play.google.com/store/apps/developer?id=sample.dev", printed);
+		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", printed);
+		Assert.Contains("OpenURL: https://twitter.com/sample_dev", printed);
+		Assert.Contains("OpenURL: mailto:support@developer.example?subject=", printed);
+	}
+
+	[Fact]
+	public void RankingSendsTheScoreAndShowsTheLeaderboard()
+	{
+		Restart();
+		BootToTitle();
+		DungeonData.FluctuateCoin(77);
+		UserData.Entity.SaveResult();
+
+		var printed = Printed(() => Tap("RankingButton"));
+
+		Assert.Equal(77, UserData.Entity.BestScore);
+		Assert.Contains("77", printed.Substring(printed.IndexOf("leaderboards")));
+	}
+
+	[Fact]
+	public void ShareSendsTheMessageWithItsUrl()
+	{
+		Restart();
+		BootToTitle();
+		TmpData.Entity.ResultType = ResultType.GameOver;
+		SceneNavigator.Instance.MoveScene("GameOver", 999);
+		EngineHost.Run(3);
+
+		var printed = Printed(() => Tap("ShareButton"));
+
+		Assert.Contains("[Share]", printed);
+		Assert.Contains(ExternalServiceConfig.SHARE_URL, printed);
+	}
+
+	[Fact]
+	public void MoveSceneFadesOutLoadsAndFadesInInOrder()
+	{
+		Restart();
+		BootToTitle();
+		var navigator = SceneNavigator.Instance;
+		var events = new List<string>();
+		navigator.OnBeginMoveScene += name => events.Add("begin " + name + " from " + navigator.CurrentSceneName);
+		navigator.OnFinishedFadeOut += () => events.Add("faded out");
+		navigator.OnLoadedScene += no => events.Add("loaded " + navigator.CurrentSceneName);
+		navigator.OnFinishedFadeIn += () => events.Add("faded in " + navigator.IsFading);
+
+		navigator.MoveScene("Option");
+		navigator.MoveScene("Book");
+		Assert.True(navigator.IsFading);
+		EngineHost.Run(2);
+
+		Assert.Equal(new[] { "begin Option from Title", "faded out", "loaded Option", "faded in False" }, events);
+		Assert.False(navigator.IsFading);
+	}
+}
