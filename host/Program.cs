@@ -24,6 +24,9 @@ namespace Host
 		public static void Boot()
 		{
 			EngineHost.SceneBuilder = name => Scenes.Build(name);
+			// The build settings' scene list, in the order of SceneNo.
+			EngineHost.ScenesInBuild = new System.Collections.Generic.List<string> { SceneName.LOAD, SceneName.TITLE, SceneName.OPTION, SceneName.JOB_SELECT,
+				SceneName.CHARGING, SceneName.BOOK, SceneName.DUNGEON, SceneName.EVENT, SceneName.GAME_OVER, SceneName.GAME_CLEAR };
 			SceneManager.LoadScene(SceneName.LOAD);
 			EngineHost.Frame();
 		}

@@ -56,9 +56,10 @@ public class StartTests
 	public void StartReachesTitleWithItsMusicBestScoreAndCoins()
 	{
 		Restart();
+		BootToTitle();
 		SetField(UserData.Entity, "_bestScore", 12);
 		SetField(UserData.Entity, "_haveCoin", 345);
-		JsonManager.Save();
+		EngineHost.ApplicationQuit();
 		Restart(false);
 
 		BootToTitle();
@@ -70,6 +71,22 @@ public class StartTests
 		Assert.True(music.isPlaying);
 		Assert.Equal("BGM_01_Title", music.clip.name);
 		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void StartResumesAtTheSavedScene()
+	{
+		Restart();
+		BootToTitle();
+		TmpData.Entity.ResultType = ResultType.GameOver;
+		SceneNavigator.Instance.MoveScene("GameOver", 999);
+		EngineHost.Run(3);
+		EngineHost.ApplicationQuit();
+
+		Restart(false);
+		BootToTitle();
+
+		Assert.Equal("GameOver", SceneNavigator.Instance.CurrentSceneName);
 	}
 
 	[Fact]
@@ -136,6 +153,10 @@ public class StartTests
 		var userData = SavePath("SkXcbRnUwQmtLPyTeKSu");
 		Assert.True(File.Exists(userData)); // written on the fade-out to Title
 		Assert.DoesNotContain("_haveCoin", File.ReadAllText(userData));
+		// AES with a fixed key and IV, so that the next start (a new cipher) reads it
+		var aes = System.Security.Cryptography.Aes.Create();
+		aes.Key = System.Text.Encoding.UTF8.GetBytes("YOUR_AES_KEY_16B");
+		Assert.Contains("\"_haveCoin\"", System.Text.Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(File.ReadAllText(userData)), System.Text.Encoding.UTF8.GetBytes("YOUR_AES_IV_16BY"))));
 
 		foreach (Action save in new Action[] { () => EngineHost.ApplicationPause(true), () => Host.Program.Command("key Escape 0.1"), EngineHost.ApplicationQuit })
 		{
@@ -151,10 +172,11 @@ public class StartTests
 	public void SaveDataReadsBackWithLevelsAndStatueEffects()
 	{
 		Restart();
+		BootToTitle();
 		UserData.Entity.IncreaseLv("Knight");
 		SettingData.Entity.IsMuteSE = true;
 		DungeonData.StatueEffectTimeDict[StatueEffectType.LifeBlessing] = 3;
-		JsonManager.Save();
+		EngineHost.ApplicationQuit();
 		DungeonData.StatueEffectTimeDict.Clear();
 		Restart(false);
 		BootToTitle(); // LoadToTitle resumes the dungeon data

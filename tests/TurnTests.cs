@@ -17,13 +17,7 @@ public class TurnTests
 	/// <summary>The real start, tap to play as the job, then the given floor with only its boss left on it.</summary>
 	static void Play(int floor = 1, string job = "SwordMan")
 	{
-		EngineHost.Reset();
-		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "turn-tests-" + Guid.NewGuid()));
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>), typeof(TmpData) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		UnityEngine.Random.InitState(7);
-		Host.Program.Boot();
-		EngineHost.Run(2f);
+		StartApp(Path.Combine(Path.GetTempPath(), "turn-tests-" + Guid.NewGuid()));
 		SingletonJsonData<UserData>.Entity.CurrentJobKey = job;
 		SingletonJsonData<UserData>.Entity.SaveArtifact(job, "Artifact0");
 		EngineHost.Tap(GameObject.Find("TapToPlay"));
@@ -35,6 +29,18 @@ public class TurnTests
 			EngineHost.Run(1f);
 		}
 		Clear();
+	}
+
+	/// <summary>A fresh app run on the save folder: the real start, run until Title or the saved scene.</summary>
+	static void StartApp(string saveFolder)
+	{
+		EngineHost.Reset();
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
+		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>), typeof(TmpData) })
+			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		UnityEngine.Random.InitState(7);
+		Host.Program.Boot();
+		EngineHost.Run(2f);
 	}
 
 	/// <summary>Takes the floor's monsters away, all but a dragon or the last boss.</summary>
@@ -196,6 +202,7 @@ public class TurnTests
 		var kobold = Monster("Kobold", At(3, d));
 		int hp = DungeonData.PlayerHP;
 		Wait();
+		EngineHost.Run(1f);   // the thrown weapon flies half a second a cell
 		Assert.Equal(At(3, d), kobold.CurrentMapPostion);
 		Assert.Equal(hp - kobold.GetAtk(), DungeonData.PlayerHP);
 		Clear();
@@ -298,7 +305,7 @@ public class TurnTests
 		int hp = DungeonData.PlayerHP;
 		Go(d, 3f);
 		Assert.Equal(hp - Mathf.Clamp(Mathf.RoundToInt(Hero.GetMaxHP() * 10 / 100f), 1, hp - 1), DungeonData.PlayerHP);
-		Assert.Empty(Map.RideObjectChunk.TrapInfoList.Where(t => t.Key == "Needle"));
+		Assert.DoesNotContain(Map.RideObjectChunk.TrapInfoList, t => t.Key == "Needle");
 
 		// A trap never kills: 20% of max HP leaves 1 of 2.
 		SetHeroHP(2);
@@ -447,6 +454,20 @@ public class TurnTests
 		EngineHost.Run(2f);
 		Assert.Equal("GameOver", SceneManager.GetActiveScene().name);
 		Assert.Equal(ResultType.GameOver, TmpData.Entity.ResultType);
+	}
+
+	[Fact]
+	public void ARunLeftDeadComesBackAsATombstoneAskingToContinue()
+	{
+		Play();
+		DieToAnOgre();
+		EngineHost.ApplicationQuit();
+
+		StartApp(Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH"));
+		EngineHost.Run(1f);
+		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
+		Assert.Equal("Tombstone", Hero.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.True(DungeonContinueWindow.Instance.IsOpened);
 	}
 
 	[Fact]
