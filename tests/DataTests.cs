@@ -12,10 +12,7 @@ public class DataTests
 	/// <summary>Fresh engine and fresh save data on an empty folder, a new run started as the given job on floor 1.</summary>
 	static void NewRun(string jobKey)
 	{
-		EngineHost.Reset();
-		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "data-tests-" + Guid.NewGuid()));
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestApp.Reset();
 		UserData.Entity.CurrentJobKey = jobKey;
 		DungeonData.Reset(false);
 	}

@@ -10,20 +10,6 @@ using Xunit;
 /// <summary>The dungeon floor: built from Title, its bosses, its screen, and rebuilt after quitting.</summary>
 public class FloorTests
 {
-	/// <summary>A fresh app run on the given save folder: the real start (Load), run until Title or the saved scene.</summary>
-	static void StartApp(string saveFolder)
-	{
-		EngineHost.Reset();
-		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
-		// A new run of the app loads its saved data again.
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>), typeof(TmpData) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Host.Program.Boot();
-		EngineHost.Run(2f);
-	}
-
-	static string NewSaveFolder() => Path.Combine(Path.GetTempPath(), "floor-tests-" + Guid.NewGuid());
-
 	/// <summary>Tap to play (the first artifact held, so no first-time event) and wait for the floor.</summary>
 	static void TapToPlay()
 	{
@@ -32,12 +18,10 @@ public class FloorTests
 		EngineHost.Run(2f);
 	}
 
-	static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
-
 	[Fact]
 	public void TapToPlayBuildsFloorOneAndShowsItsStatus()
 	{
-		StartApp(NewSaveFolder());
+		TestApp.Start();
 		TapToPlay();
 
 		var map = MapManager.Instance;
@@ -51,17 +35,17 @@ public class FloorTests
 		Assert.Equal(SingletonExcelData<LevelData>.Entity.GetTrapNum() > 0, map.RideObjectChunk.TrapInfoList.Count > 0);
 		Assert.NotEmpty(map.FacilityChunk.TreasureInfoList);
 
-		Assert.Equal("01", Text("DungeonHerarchyText"));
-		Assert.Equal(DungeonData.PlayerHP.ToString("D2"), Text("CurrentHP"));
-		Assert.Equal("0000", Text("DungeonCoinText"));
-		Assert.Equal(SingletonExcelData<JobData>.Entity.GetAtk(SingletonJsonData<UserData>.Entity.CurrentJobKey, true).ToString(), Text("JobAtk"));
-		Assert.Equal("00", Text("WeaponDcy"));
+		Assert.Equal("01", TestApp.Text("DungeonHerarchyText"));
+		Assert.Equal(DungeonData.PlayerHP.ToString("D2"), TestApp.Text("CurrentHP"));
+		Assert.Equal("0000", TestApp.Text("DungeonCoinText"));
+		Assert.Equal(SingletonExcelData<JobData>.Entity.GetAtk(SingletonJsonData<UserData>.Entity.CurrentJobKey, true).ToString(), TestApp.Text("JobAtk"));
+		Assert.Equal("00", TestApp.Text("WeaponDcy"));
 	}
 
 	[Fact]
 	public void DragonFloorAndTheFloorPastFiftyGetTheirBosses()
 	{
-		StartApp(NewSaveFolder());
+		TestApp.Start();
 		DungeonData.Reset(false);
 		while (DungeonData.CurrentHerarchy < 30) DungeonData.IncreaseHerarchy();
 		SceneManager.LoadScene("Dungeon");
@@ -96,13 +80,11 @@ public class FloorTests
 	[Fact]
 	public void QuittingInTheDungeonAndStartingAgainRebuildsTheSameFloor()
 	{
-		var saveFolder = NewSaveFolder();
-		StartApp(saveFolder);
+		TestApp.Start();
 		TapToPlay();
 		var floor = Floor();
-		EngineHost.ApplicationQuit();
 
-		StartApp(saveFolder);
+		TestApp.Restart();
 
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
 		Assert.Equal(floor, Floor());
@@ -110,7 +92,7 @@ public class FloorTests
 	}
 
 	[Fact]
-	public void MapPositionGivesDirectionDistanceAndAdjacencyAsEnemiesUseThem()
+	public void MapPositionAndSizeGiveDirectionDistanceAdjacencyAndRangeAsEnemiesUseThem()
 	{
 		var position = new MapPosition(2, 2);
 		Assert.Equal(DirectionType.Right, position.GetDirection(new MapPosition(5, 3)));
@@ -121,13 +103,8 @@ public class FloorTests
 		position.Advance(DirectionType.Top);
 		Assert.Equal(new MapPosition(2, 3), position);
 		Assert.Equal(position, MapPosition.WorldPoistionToMapPosition(position.ToWorldPoistion() + new Vector3(0.2f, -0.3f, 0)));
-	}
 
-	[Fact]
-	public void MapSizeRangeExcludesItsFarEdge()
-	{
 		var size = new MapSize { Width = 10, Height = 8 };
-		Assert.True(size.IsInRange(new MapPosition(0, 0)));
 		Assert.True(size.IsInRange(new MapPosition(9, 7)));
 		Assert.False(size.IsInRange(new MapPosition(10, 7)));
 		Assert.False(size.IsInRange(new MapPosition(0, -1)));

@@ -14,15 +14,6 @@ public class ScreensTests
 	static JobData Jobs => SingletonExcelData<JobData>.Entity;
 	static string Job(int no) => Jobs.ItemList[no].DataList[0];
 
-	/// <summary>A clean engine, an empty save folder and fresh save data.</summary>
-	static void Restart()
-	{
-		EngineHost.Reset();
-		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "screens-tests-" + Guid.NewGuid()));
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<ResumeData>) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
 	/// <summary>The Load scene (MainManager makes the managers), then the scene, as the host builds them.</summary>
 	static void Open(string scene)
 	{
@@ -33,15 +24,13 @@ public class ScreensTests
 		EngineHost.Run(0.2f);
 	}
 
-	static GameObject Find(string name) => EngineHost.AllObjects.First(o => o.activeInHierarchy && o.name == name);
-	static string TextOf(string name) => Find(name).GetComponent<Text>().text;
 	static string Scene => SceneManager.GetActiveScene().name;
 
 	/// <summary>Taps the object after checking that nothing the game ran so far threw.</summary>
 	static void Tap(string name, float seconds = 0.5f)
 	{
 		Assert.Empty(EngineHost.Exceptions);
-		EngineHost.Tap(Find(name));
+		EngineHost.Tap(TestApp.Find(name));
 		EngineHost.Run(seconds);
 	}
 
@@ -61,23 +50,23 @@ public class ScreensTests
 	[Fact]
 	public void JobSelectScrollsToALockedJobAndReleasesItWithCoinsOnlyWhenTheyAreEnough()
 	{
-		Restart();
+		TestApp.Reset();
 		User.CurrentJobKey = Job(0);
 		User.SetAllClearFlag(Job(0));
 		var cost = Jobs.GetLvUpCost(Job(1));
 		Open(SceneName.JOB_SELECT);
 		Assert.Equal(Job(0), JobSelectScroll.Instance.CurrentJobKey);
-		Assert.True(Find("Crown").GetComponent<Image>().enabled);
+		Assert.True(TestApp.Find("Crown").GetComponent<Image>().enabled);
 
 		var center = Screen.width / 2f;
 		Touch(center, center - 250);
 		Assert.Equal(Job(1), JobSelectScroll.Instance.CurrentJobKey);
 		Assert.Equal(Job(0), User.CurrentJobKey);
-		Assert.True(Find("Lock").GetComponent<Image>().enabled);
-		Assert.False(Find("Crown").GetComponent<Image>().enabled);
+		Assert.True(TestApp.Find("Lock").GetComponent<Image>().enabled);
+		Assert.False(TestApp.Find("Crown").GetComponent<Image>().enabled);
 
 		// Short of coins: the button refuses.
-		Assert.False(Find("JobLvUpButton").GetComponent<Button>().interactable);
+		Assert.False(TestApp.Find("JobLvUpButton").GetComponent<Button>().interactable);
 		Tap("JobLvUpButton");
 		Assert.Equal(0, User.GetLv(Job(1)));
 
@@ -87,13 +76,13 @@ public class ScreensTests
 		Assert.Equal(1, User.GetLv(Job(1)));
 		Assert.Equal(7, User.HaveCoin);
 		Assert.Equal(Job(1), User.CurrentJobKey);
-		Assert.Equal("00007", TextOf("JobSelectCoinText"));
+		Assert.Equal("00007", TestApp.Text("JobSelectCoinText"));
 	}
 
 	[Fact]
 	public void JobSelectResetRefundsFiveCoinsALevelAfterTheConfirmWindow()
 	{
-		Restart();
+		TestApp.Reset();
 		User.CurrentJobKey = Job(0);
 		User.LvDict[Job(0)] = 4;
 		Open(SceneName.JOB_SELECT);
@@ -115,7 +104,7 @@ public class ScreensTests
 	[Fact]
 	public void BookShowsRegisteredEntriesByNameAndOpensAStory()
 	{
-		Restart();
+		TestApp.Reset();
 		var enemy = SingletonExcelData<EnemyData>.Entity.ExtractList(0).First(key => !key.Contains("Dragon"));
 		User.RegisterBook(BookType.Enemy, enemy);
 		User.RegisterBook(BookType.Story, "AskedKing");
@@ -127,7 +116,7 @@ public class ScreensTests
 
 		Tap("DetailButton");
 		Assert.True(BookEventViewr.Instance.IsOpend);
-		Assert.Equal(SingletonExcelData<EventData>.Entity.GetTitle("AskedKing"), TextOf("TitleText"));
+		Assert.Equal(SingletonExcelData<EventData>.Entity.GetTitle("AskedKing"), TestApp.Text("TitleText"));
 		Tap("BackButton");
 		Assert.False(BookEventViewr.Instance.IsOpend);
 		Tap("BackButton", 1.5f);
@@ -137,10 +126,10 @@ public class ScreensTests
 	[Fact]
 	public void EventHowToPlayLeadsToTheKingThenTheDungeon()
 	{
-		Restart();
+		TestApp.Reset();
 		TmpData.Entity.EventKey = "HowToPlay";
 		Open(SceneName.EVENT);
-		Assert.False(Find("EventScrollSwitcher").transform.Find("EventScrollView").gameObject.activeSelf);
+		Assert.False(TestApp.Find("EventScrollSwitcher").transform.Find("EventScrollView").gameObject.activeSelf);
 
 		Tap("HowToPlayButton", 1.5f);
 		Assert.Equal("AskedKing", TmpData.Entity.EventKey);
@@ -152,7 +141,7 @@ public class ScreensTests
 	[Fact]
 	public void WinLeadsToAndThenTheClearWithTheJobImageThenTheResult()
 	{
-		Restart();
+		TestApp.Reset();
 		DungeonData.Reset(false);
 		TmpData.Entity.EventKey = "Win";
 		Open(SceneName.EVENT);
@@ -161,7 +150,7 @@ public class ScreensTests
 		Tap("EventButton", 1.5f);
 		Assert.Equal(SceneName.GAME_CLEAR, Scene);
 		Assert.Equal(ResultType.GameClear, TmpData.Entity.ResultType);
-		Assert.StartsWith(User.CurrentJobKey + "_Bottom_", Find("GameClearJobImage").GetComponent<Image>().sprite.name);
+		Assert.StartsWith(User.CurrentJobKey + "_Bottom_", TestApp.Find("GameClearJobImage").GetComponent<Image>().sprite.name);
 		Tap("TheEndButton", 1.5f);
 		Assert.Equal(SceneName.GAME_OVER, Scene);
 	}
@@ -169,7 +158,7 @@ public class ScreensTests
 	[Fact]
 	public void ChargingPurchaseIsAnsweredUnpaidAndGrantsNothing()
 	{
-		Restart();
+		TestApp.Reset();
 		Open(SceneName.CHARGING);
 		Tap("ChargingBeerButton");
 		Assert.False(User.IsVariableColorMode);
@@ -179,7 +168,7 @@ public class ScreensTests
 	[Fact]
 	public void GameOverSavesTheResultOnceAndNotOnAResumedGameOver()
 	{
-		Restart();
+		TestApp.Reset();
 		DungeonData.Reset(false);
 		DungeonData.FluctuateCoin(30);
 		SetCoin(100);
@@ -188,8 +177,8 @@ public class ScreensTests
 		Open(SceneName.GAME_OVER);
 		Assert.Equal(130, User.HaveCoin);
 		Assert.Equal(30, User.BestScore);
-		Assert.Equal("SCORE_30", TextOf("ScoreText"));
-		Assert.Contains(Jobs.GetName(User.CurrentJobKey), TextOf("InfoText"));
+		Assert.Equal("SCORE_30", TestApp.Text("ScoreText"));
+		Assert.Contains(Jobs.GetName(User.CurrentJobKey), TestApp.Text("InfoText"));
 		Assert.Equal(30, GooglePlayManager.Instance.Scores[ExternalServiceConfig.RANKINGY_KEY_DICT[ExternalServiceConfig.RankingType.HighScore]]);
 
 		TmpData.Entity.IsStartingGameOver = true;

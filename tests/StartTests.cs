@@ -10,32 +10,15 @@ using Xunit;
 /// <summary>The start (Load to Title), the Title and Option screens, and the save data, through the host's boot.</summary>
 public class StartTests
 {
-	static string _saveDirectory;
-
-	/// <summary>A clean engine; with fresh, a new empty save folder. The loaded save data is forgotten, as on a new start.</summary>
-	static void Restart(bool fresh = true)
-	{
-		EngineHost.Reset();
-		if (fresh || _saveDirectory == null)
-		{
-			_saveDirectory = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid());
-			Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", _saveDirectory);
-		}
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
 	static void BootToTitle()
 	{
 		Host.Program.Boot();
 		EngineHost.Run(3);
 	}
 
-	static GameObject Find(string name) => EngineHost.AllObjects.First(o => o.activeInHierarchy && o.name == name);
-
 	static void Tap(string name)
 	{
-		EngineHost.Tap(Find(name));
+		EngineHost.Tap(TestApp.Find(name));
 		EngineHost.Run(2);
 	}
 
@@ -48,25 +31,25 @@ public class StartTests
 		return output.ToString();
 	}
 
-	static string SavePath(string file) => Path.Combine(_saveDirectory, "ptuNKGgyXYKEATEYBewW", file);
+	static string SavePath(string file) => Path.Combine(TestApp.SaveFolder, "ptuNKGgyXYKEATEYBewW", file);
 
 	static void SetField(object target, string field, object value) => Host.Kit.Set(target, field, value);
 
 	[Fact]
 	public void StartReachesTitleWithItsMusicBestScoreAndCoins()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		SetField(UserData.Entity, "_bestScore", 12);
 		SetField(UserData.Entity, "_haveCoin", 345);
 		EngineHost.ApplicationQuit();
-		Restart(false);
+		TestApp.Reset(TestApp.SaveFolder);
 
 		BootToTitle();
 
 		Assert.Equal("Title", SceneNavigator.Instance.CurrentSceneName);
-		Assert.Equal("0012", Find("TitleBestScoreText").GetComponent<Text>().text);
-		Assert.Equal("00345", Find("TitleHaveCoinText").GetComponent<Text>().text);
+		Assert.Equal("0012", TestApp.Find("TitleBestScoreText").GetComponent<Text>().text);
+		Assert.Equal("00345", TestApp.Find("TitleHaveCoinText").GetComponent<Text>().text);
 		var music = BGMManager.Instance.GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
 		Assert.Equal("BGM_01_Title", music.clip.name);
@@ -76,14 +59,14 @@ public class StartTests
 	[Fact]
 	public void StartResumesAtTheSavedScene()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		TmpData.Entity.ResultType = ResultType.GameOver;
 		SceneNavigator.Instance.MoveScene("GameOver", 999);
 		EngineHost.Run(3);
 		EngineHost.ApplicationQuit();
 
-		Restart(false);
+		TestApp.Reset(TestApp.SaveFolder);
 		BootToTitle();
 
 		Assert.Equal("GameOver", SceneNavigator.Instance.CurrentSceneName);
@@ -92,25 +75,25 @@ public class StartTests
 	[Fact]
 	public void OptionLanguageSwitchChangesTheFontsAndIsKept()
 	{
-		Restart();
+		TestApp.Reset();
 		SettingData.Entity.LanguageType = LanguageType.Japanese;
 		BootToTitle();
 		Tap("OptionButton");
 
 		Tap("EnglishButton");
 		Assert.Equal(LanguageType.English, SettingData.Entity.LanguageType);
-		Assert.False(Find("EnglishButton").GetComponent<Button>().interactable);
+		Assert.False(TestApp.Find("EnglishButton").GetComponent<Button>().interactable);
 		Tap("BackButton");
 
-		Assert.Equal("EN_Font2", Find("TitleBestScoreText").GetComponent<Text>().font.name);
-		Restart(false);
+		Assert.Equal("EN_Font2", TestApp.Find("TitleBestScoreText").GetComponent<Text>().font.name);
+		TestApp.Reset(TestApp.SaveFolder);
 		Assert.Equal(LanguageType.English, SettingData.Entity.LanguageType);
 	}
 
 	[Fact]
 	public void MutingStopsTheMusicAndSoundsAndIsKept()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		Tap("OptionButton");
 
@@ -120,7 +103,7 @@ public class StartTests
 		Assert.True(SEManager.Instance.IsMute);
 		EngineHost.ApplicationQuit();
 
-		Restart(false);
+		TestApp.Reset(TestApp.SaveFolder);
 		BootToTitle();
 		Assert.True(BGMManager.Instance.IsMute);
 		Assert.False(BGMManager.Instance.GetComponent<AudioSource>().isPlaying);
@@ -130,7 +113,7 @@ public class StartTests
 	[Fact]
 	public void ColourModeButtonIsHiddenUntilPaidAndThenSwitchesTheSprites()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		Tap("OptionButton");
 		Assert.DoesNotContain(EngineHost.AllObjects, o => o.name == "ChangeColorModeButton" && o.activeInHierarchy);
@@ -142,13 +125,13 @@ public class StartTests
 		Tap("ChangeColorModeButton");
 		Assert.True(UserData.Entity.IsColorMode);
 		Assert.NotSame(oneBit, SpriteManager.Instance.GetSprite("TitleLogo"));
-		Assert.Equal("ThreeBitButton", Find("ChangeColorModeButton").GetComponent<Image>().sprite.name);
+		Assert.Equal("ThreeBitButton", TestApp.Find("ChangeColorModeButton").GetComponent<Image>().sprite.name);
 	}
 
 	[Fact]
 	public void SaveDataIsWrittenEncryptedOnPauseEscapeAndQuit()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		var userData = SavePath("SkXcbRnUwQmtLPyTeKSu");
 		Assert.True(File.Exists(userData)); // written on the fade-out to Title
@@ -171,14 +154,14 @@ public class StartTests
 	[Fact]
 	public void SaveDataReadsBackWithLevelsAndStatueEffects()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		UserData.Entity.IncreaseLv("Knight");
 		SettingData.Entity.IsMuteSE = true;
 		DungeonData.StatueEffectTimeDict[StatueEffectType.LifeBlessing] = 3;
 		EngineHost.ApplicationQuit();
 		DungeonData.StatueEffectTimeDict.Clear();
-		Restart(false);
+		TestApp.Reset(TestApp.SaveFolder);
 		BootToTitle(); // LoadToTitle resumes the dungeon data
 
 		Assert.Equal(1, UserData.Entity.GetLv("Knight"));
@@ -189,7 +172,7 @@ public class StartTests
 	[Fact]
 	public void DeveloperLinksOpenTheUrlsAndTheMailer()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		Tap("OptionButton");
 
@@ -204,7 +187,7 @@ public class StartTests
 	[Fact]
 	public void RankingSendsTheScoreAndShowsTheLeaderboard()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		DungeonData.FluctuateCoin(77);
 		UserData.Entity.SaveResult();
@@ -218,7 +201,7 @@ public class StartTests
 	[Fact]
 	public void ShareSendsTheMessageWithItsUrl()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		TmpData.Entity.ResultType = ResultType.GameOver;
 		SceneNavigator.Instance.MoveScene("GameOver", 999);
@@ -233,7 +216,7 @@ public class StartTests
 	[Fact]
 	public void MoveSceneFadesOutLoadsAndFadesInInOrder()
 	{
-		Restart();
+		TestApp.Reset();
 		BootToTitle();
 		var navigator = SceneNavigator.Instance;
 		var events = new List<string>();

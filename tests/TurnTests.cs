@@ -17,10 +17,10 @@ public class TurnTests
 	/// <summary>The real start, tap to play as the job, then the given floor with only its boss left on it.</summary>
 	static void Play(int floor = 1, string job = "SwordMan")
 	{
-		StartApp(Path.Combine(Path.GetTempPath(), "turn-tests-" + Guid.NewGuid()));
+		TestApp.Start();
 		SingletonJsonData<UserData>.Entity.CurrentJobKey = job;
 		SingletonJsonData<UserData>.Entity.SaveArtifact(job, "Artifact0");
-		EngineHost.Tap(GameObject.Find("TapToPlay"));
+		EngineHost.Tap(TestApp.Find("TapToPlay"));
 		EngineHost.Run(2f);
 		if (floor > 1)
 		{
@@ -29,18 +29,6 @@ public class TurnTests
 			EngineHost.Run(1f);
 		}
 		Clear();
-	}
-
-	/// <summary>A fresh app run on the save folder: the real start, run until Title or the saved scene.</summary>
-	static void StartApp(string saveFolder)
-	{
-		EngineHost.Reset();
-		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
-		foreach (var type in new[] { typeof(SingletonJsonData<UserData>), typeof(SingletonJsonData<SettingData>), typeof(SingletonJsonData<ResumeData>), typeof(TmpData) })
-			type.GetField("_entity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		UnityEngine.Random.InitState(7);
-		Host.Program.Boot();
-		EngineHost.Run(2f);
 	}
 
 	/// <summary>Takes the floor's monsters away, all but a dragon or the last boss.</summary>
@@ -100,7 +88,7 @@ public class TurnTests
 	static void Yes()
 	{
 		EngineHost.Run(1f);
-		EngineHost.Tap(GameObject.Find("LeftButton"));
+		EngineHost.Tap(TestApp.Find("LeftButton"));
 		EngineHost.Run(3f);
 	}
 
@@ -351,7 +339,7 @@ public class TurnTests
 		Assert.Equal(15, DungeonData.HaveCoin);
 		Assert.Equal(20, DungeonData.PlayerHP);
 		Assert.Equal("Dagger", DungeonData.EquipmentKey);
-		Assert.Equal("02", GameObject.Find("DungeonHerarchyText").GetComponent<Text>().text);
+		Assert.Equal("02", TestApp.Text("DungeonHerarchyText"));
 	}
 
 	[Fact]
@@ -417,7 +405,7 @@ public class TurnTests
 
 		for (int i = 0; i < 2; i++)
 		{
-			EngineHost.Tap(GameObject.Find("EventButton"));
+			EngineHost.Tap(TestApp.Find("EventButton"));
 			EngineHost.Run(3f);
 		}
 		Assert.Equal("GameClear", SceneManager.GetActiveScene().name);
@@ -442,7 +430,7 @@ public class TurnTests
 		Assert.Equal("Tombstone", Hero.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.True(DungeonContinueWindow.Instance.IsOpened);
 
-		EngineHost.Tap(GameObject.Find("RightButton"));
+		EngineHost.Tap(TestApp.Find("RightButton"));
 		EngineHost.Run(3f);
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
 		Assert.True(DungeonData.DataStruct.IsContinued);
@@ -461,9 +449,8 @@ public class TurnTests
 	{
 		Play();
 		DieToAnOgre();
-		EngineHost.ApplicationQuit();
 
-		StartApp(Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH"));
+		TestApp.Restart();
 		EngineHost.Run(1f);
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
 		Assert.Equal("Tombstone", Hero.GetComponent<SpriteRenderer>().sprite.name);
@@ -485,7 +472,7 @@ public class TurnTests
 	{
 		Play();
 		DieToAnOgre();
-		EngineHost.Tap(GameObject.Find("LeftButton"));
+		EngineHost.Tap(TestApp.Find("LeftButton"));
 		EngineHost.Run(3f);
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
 		Assert.True(DungeonData.DataStruct.IsContinued);
@@ -494,13 +481,13 @@ public class TurnTests
 		var d = Line(2);
 		Key(d);
 		Assert.Equal(TurnManager.TurnState.Move, TurnManager.Instance.State);
-		Assert.False(GameObject.Find("DungeonMenuButton").transform.GetChild(0).gameObject.activeSelf);
+		Assert.False(TestApp.Find("DungeonMenuButton").transform.GetChild(0).gameObject.activeSelf);
 		EngineHost.Run(1f);
-		EngineHost.Tap(GameObject.Find("MenuCollider"));
+		EngineHost.Tap(TestApp.Find("MenuCollider"));
 		EngineHost.Run(1f);
 		Assert.True(ArtifactWindow.Instance.IsOpened);
 
-		EngineHost.Tap(GameObject.Find("DungeonGiveupButton"));
+		EngineHost.Tap(TestApp.Find("DungeonGiveupButton"));
 		Yes();
 		Assert.Equal("GameOver", SceneManager.GetActiveScene().name);
 		Assert.Equal(ResultType.GiveUp, TmpData.Entity.ResultType);
