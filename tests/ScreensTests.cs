@@ -156,13 +156,23 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void ChargingPurchaseIsAnsweredUnpaidAndGrantsNothing()
+	public void ChargingPurchaseIsAnsweredUnpaidAndOnlyABoughtColourModeIsRestored()
 	{
 		TestApp.Reset();
 		Open(SceneName.CHARGING);
 		Tap("ChargingBeerButton");
 		Assert.False(User.IsVariableColorMode);
 		Assert.Equal(SingletonExcelData<TextData>.Entity.Get("PurchaseFailure"), CommonMessageWindow.Instance.GetComponentInChildren<Text>(true).text);
+
+		// Once the store holds the colour mode as bought, the next start's automatic restore grants it.
+		UnityEngine.Purchasing.FakeStore.SetOwnedForTest("ColorMode");
+		try
+		{
+			TestApp.Reset(TestApp.SaveFolder);
+			Open(SceneName.CHARGING);
+			Assert.True(User.IsVariableColorMode);
+		}
+		finally { UnityEngine.Purchasing.FakeStore.SetOwnedForTest("ColorMode", false); }
 	}
 
 	[Fact]
