@@ -31,7 +31,7 @@ namespace Host
 
 		static Sprite ScreenSprite(string name)
 		{
-			return Resources.Load<Sprite>("Sprites/" + name);
+			return Resources.Load<Sprite>("Sprites/OneBit/" + name);
 		}
 
 		/// <summary>A button with its assistant, its normal sprite (and the pushed one, name + "Push"), and a label
