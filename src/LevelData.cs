@@ -19,7 +19,7 @@ public class LevelData : SingletonExcelData<LevelData> {
     /// <summary>
     /// 現在の階層の指定した列の数を取得する
     /// </summary>
-    private int GetCurrentNum(int column) {
+    public int GetCurrentNum(int column) {
         return int.Parse(GetItemData(DungeonData.CurrentHerarchy.ToString()).DataList[column]);
     }
 

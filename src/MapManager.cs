@@ -37,7 +37,7 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
             if (IsLastBossHerarchy) { return MapType.Borudofu; }
             if (IsDragonHerarchy) { return MapType.Dragon; }
             // エリア番号（1から）の順に3種類の見た目をくり返す
-            return EnumUtility.NoToType<MapType>((int.Parse(GetLevelValue(LevelDataKeyNo.AREA_NO)) - 1) % 3);
+            return EnumUtility.NoToType<MapType>((SingletonExcelData<LevelData>.Entity.GetCurrentNum(LevelDataKeyNo.AREA_NO) - 1) % 3);
         }
     }
 
@@ -60,7 +60,7 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
         else
         {
             // 正方形のマップ
-            int size = int.Parse(GetLevelValue(LevelDataKeyNo.MAP_SIZE));
+            int size = SingletonExcelData<LevelData>.Entity.GetCurrentNum(LevelDataKeyNo.MAP_SIZE);
             _mapSize = new MapSize { Width = size, Height = size };
         }
 
@@ -75,14 +75,6 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
 
         // できたフロアをセーブしておく
         SingletonJsonData<ResumeData>.Entity.SaveInDungeon();
-    }
-
-    /// <summary>
-    /// 現在の階層のレベルデータの値
-    /// </summary>
-    private string GetLevelValue(int keyNo)
-    {
-        return SingletonExcelData<LevelData>.Entity.GetItemData(DungeonData.CurrentHerarchy.ToString()).DataList[keyNo];
     }
 
     public void CreateAllArtifact(MapPosition mapPosition)

@@ -24,7 +24,7 @@ public static class ProbabilityCalclator
 	/************************************************************/
 	public static T DetermineFromList<T>(List<T> list)
 	{
-		return list[UnityEngine.Random.Range(0, list.Count)];
+		return list.GetAtRandom();
 	}
 
 	/************************************************************/

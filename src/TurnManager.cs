@@ -160,10 +160,10 @@ public class TurnManager : SingletonMonoBehaviour<TurnManager>
 
     private void FinishedMove()
     {
-        MapManager.Instance.CharacterChunk.UpdateCharacterPositionList();
-
         if (RideObjectActionExecutor.NeedToExcute)
         {
+            // 配置型オブジェクトは移動後の位置で動く（ターン終了時にもう一度更新する）
+            MapManager.Instance.CharacterChunk.UpdateCharacterPositionList();
             _state = TurnState.RideObjectAction;
             RideObjectActionExecutor.Excute(EndTurn);
             return;
