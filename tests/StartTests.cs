@@ -10,12 +10,6 @@ using Xunit;
 /// <summary>The start (Load to Title), the Title and Option screens, and the save data, through the host's boot.</summary>
 public class StartTests
 {
-	static void BootToTitle()
-	{
-		Host.Program.Boot();
-		EngineHost.Run(3);
-	}
-
 	static void Tap(string name)
 	{
 		EngineHost.Tap(TestApp.Find(name));
@@ -38,14 +32,10 @@ public class StartTests
 	[Fact]
 	public void StartReachesTitleWithItsMusicBestScoreAndCoins()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		SetField(UserData.Entity, "_bestScore", 12);
 		SetField(UserData.Entity, "_haveCoin", 345);
-		EngineHost.ApplicationQuit();
-		TestApp.Reset(TestApp.SaveFolder);
-
-		BootToTitle();
+		TestApp.Restart();
 
 		Assert.Equal("Title", SceneNavigator.Instance.CurrentSceneName);
 		Assert.Equal("0012", TestApp.Find("TitleBestScoreText").GetComponent<Text>().text);
@@ -59,15 +49,11 @@ public class StartTests
 	[Fact]
 	public void StartResumesAtTheSavedScene()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		TmpData.Entity.ResultType = ResultType.GameOver;
 		SceneNavigator.Instance.MoveScene("GameOver", 999);
 		EngineHost.Run(3);
-		EngineHost.ApplicationQuit();
-
-		TestApp.Reset(TestApp.SaveFolder);
-		BootToTitle();
+		TestApp.Restart();
 
 		Assert.Equal("GameOver", SceneNavigator.Instance.CurrentSceneName);
 	}
@@ -77,7 +63,8 @@ public class StartTests
 	{
 		TestApp.Reset();
 		SettingData.Entity.LanguageType = LanguageType.Japanese;
-		BootToTitle();
+		Host.Program.Boot();
+		EngineHost.Run(3);
 		Tap("OptionButton");
 
 		Tap("EnglishButton");
@@ -93,18 +80,14 @@ public class StartTests
 	[Fact]
 	public void MutingStopsTheMusicAndSoundsAndIsKept()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		Tap("OptionButton");
 
 		Tap("BGMOffButton");
 		Tap("SEOffButton");
 		Assert.False(BGMManager.Instance.GetComponent<AudioSource>().isPlaying);
 		Assert.True(SEManager.Instance.IsMute);
-		EngineHost.ApplicationQuit();
-
-		TestApp.Reset(TestApp.SaveFolder);
-		BootToTitle();
+		TestApp.Restart();
 		Assert.True(BGMManager.Instance.IsMute);
 		Assert.False(BGMManager.Instance.GetComponent<AudioSource>().isPlaying);
 		Assert.True(SEManager.Instance.IsMute);
@@ -113,8 +96,7 @@ public class StartTests
 	[Fact]
 	public void ColourModeButtonIsHiddenUntilPaidAndThenSwitchesTheSprites()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		Tap("OptionButton");
 		Assert.DoesNotContain(EngineHost.AllObjects, o => o.name == "ChangeColorModeButton" && o.activeInHierarchy);
 
@@ -131,8 +113,7 @@ public class StartTests
 	[Fact]
 	public void SaveDataIsWrittenEncryptedOnPauseEscapeAndQuit()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		var userData = SavePath("SkXcbRnUwQmtLPyTeKSu");
 		Assert.True(File.Exists(userData)); // written on the fade-out to Title
 		Assert.DoesNotContain("_haveCoin", File.ReadAllText(userData));
@@ -154,15 +135,13 @@ public class StartTests
 	[Fact]
 	public void SaveDataReadsBackWithLevelsAndStatueEffects()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		UserData.Entity.IncreaseLv("Knight");
 		SettingData.Entity.IsMuteSE = true;
 		DungeonData.StatueEffectTimeDict[StatueEffectType.LifeBlessing] = 3;
 		EngineHost.ApplicationQuit();
 		DungeonData.StatueEffectTimeDict.Clear();
-		TestApp.Reset(TestApp.SaveFolder);
-		BootToTitle(); // LoadToTitle resumes the dungeon data
+		TestApp.Start(TestApp.SaveFolder); // LoadToTitle resumes the dungeon data
 
 		Assert.Equal(1, UserData.Entity.GetLv("Knight"));
 		Assert.True(SettingData.Entity.IsMuteSE);
@@ -172,8 +151,7 @@ public class StartTests
 	[Fact]
 	public void DeveloperLinksOpenTheUrlsAndTheMailer()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		Tap("OptionButton");
 
 		var printed = Printed(() => { foreach (var link in new[] { "AllAppButton", "ReviewButton", "TwitterButton", "MailButton" }) Tap(link); });
@@ -187,8 +165,7 @@ public class StartTests
 	[Fact]
 	public void RankingSendsTheScoreAndShowsTheLeaderboard()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		DungeonData.FluctuateCoin(77);
 		UserData.Entity.SaveResult();
 
@@ -201,8 +178,7 @@ public class StartTests
 	[Fact]
 	public void ShareSendsTheMessageWithItsUrl()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		TmpData.Entity.ResultType = ResultType.GameOver;
 		SceneNavigator.Instance.MoveScene("GameOver", 999);
 		EngineHost.Run(3);
@@ -216,8 +192,7 @@ public class StartTests
 	[Fact]
 	public void MoveSceneFadesOutLoadsAndFadesInInOrder()
 	{
-		TestApp.Reset();
-		BootToTitle();
+		TestApp.Start();
 		var navigator = SceneNavigator.Instance;
 		var events = new List<string>();
 		navigator.OnBeginMoveScene += name => events.Add("begin " + name + " from " + navigator.CurrentSceneName);

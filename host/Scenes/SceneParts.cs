@@ -38,22 +38,28 @@ namespace Host
 		/// child set to the assistant's label field when one is named.</summary>
 		static T ScreenButton<T>(string name, Transform parent, string sprite, string labelField = "_text") where T : ButtonAssistant
 		{
-			var button = Kit.Obj(name, parent, typeof(RectTransform), typeof(Image), typeof(Button), typeof(T)).GetComponent<T>();
+			var button = PlainButton<T>(name, parent, sprite);
 			if (sprite != null)
 			{
-				button.GetComponent<Image>().sprite = ScreenSprite(sprite);
 				Kit.Set(button, "_normalSprite", ScreenSprite(sprite));
 				Kit.Set(button, "_pushSprite", ScreenSprite(sprite + "Push"));
 			}
-			if (HasField(typeof(T), labelField)) Kit.Set(button, labelField, ScreenText("Text", button.transform));
+			if (Kit.Field(typeof(T), labelField) != null) Kit.Set(button, labelField, ScreenText("Text", button.transform));
 			return button;
 		}
 
-		static bool HasField(System.Type type, string field)
+		/// <summary>A button whose assistant keeps no sprites of its own: its Image shows the given sprite.</summary>
+		static T PlainButton<T>(string name, Transform parent, string sprite) where T : ButtonAssistant
 		{
-			for (; type != null && field != null; type = type.BaseType)
-				if (type.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly) != null) return true;
-			return false;
+			var button = Kit.Obj(name, parent, typeof(RectTransform), typeof(Image), typeof(Button), typeof(T)).GetComponent<T>();
+			if (sprite != null) button.GetComponent<Image>().sprite = ScreenSprite(sprite);
+			return button;
+		}
+
+		/// <summary>A label as the screens have them: Text with LetterSpacing, and FontLocalizar giving the language's font.</summary>
+		static Text LocalizedText(string name, Transform parent)
+		{
+			return Kit.Obj(name, parent, typeof(RectTransform), typeof(Text), typeof(LetterSpacing), typeof(FontLocalizar)).GetComponent<Text>();
 		}
 
 		/// <summary>A SingletonWindow's sliding body (hidden, its tween stopped) and its text.</summary>

@@ -21,19 +21,5 @@ namespace Host
 			PlainButton<TitleOptionButtonAssistant>("OptionButton", t, "SettingIcon");
 			root.SetActive(true);
 		}
-
-		/// <summary>A label as the screens have them: Text with LetterSpacing, and FontLocalizar giving the language's font.</summary>
-		static Text LocalizedText(string name, Transform parent)
-		{
-			return Kit.Obj(name, parent, typeof(RectTransform), typeof(Text), typeof(LetterSpacing), typeof(FontLocalizar)).GetComponent<Text>();
-		}
-
-		/// <summary>A button whose assistant keeps no sprites of its own: its Image shows the given sprite.</summary>
-		static T PlainButton<T>(string name, Transform parent, string sprite) where T : ButtonAssistant
-		{
-			var button = Kit.Obj(name, parent, typeof(RectTransform), typeof(Image), typeof(Button), typeof(T)).GetComponent<T>();
-			button.GetComponent<Image>().sprite = ScreenSprite(sprite);
-			return button;
-		}
 	}
 }
