@@ -66,9 +66,10 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
 
         // 角の数は置く施設の数だけ必要
         MapCreator.Create(_mapTipChunk, _mapSize, FacilityCreator.FacilityNum);
+        // 施設を先に置く（キャラクターや床のオブジェクトに角を取られないように）
+        FacilityCreator.Create(_facilityChunk);
         CharacterCreator.Create(_characterChunk);
         RideObjectCreator.Create(_rideObjectChunk);
-        FacilityCreator.Create(_facilityChunk);
 
         // 作り直しは一度だけ（次のフロアは新しく作る）
         TmpData.Entity.IsRegeneratingMap = false;

@@ -14,6 +14,6 @@ public class MapSize
     /// </summary>
     public bool IsInRange(MapPosition position)
     {
-        return position.X >= 0 && position.X < Width && position.Y >= 0 && position.Y < Height;
+        return position.X >= 0 && position.X <= Width && position.Y >= 0 && position.Y <= Height;
     }
 }

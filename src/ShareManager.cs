@@ -29,8 +29,8 @@ public class ShareManager : SingletonMonoBehaviour<ShareManager> {
 			// 保存した画像のパスを作る
 			string path = Application.persistentDataPath + "/image.png";
 						
-			// スクリーンショットつきシェア
-			SocialConnector.Share (_message, ExternalServiceConfig.SHARE_URL, path);
+			// スクリーンショットを撮り終えてから、それをつけてシェア
+			CaptureScreenshot (() => SocialConnector.Share (_message, ExternalServiceConfig.SHARE_URL, path));
 		
 		} else {
 			

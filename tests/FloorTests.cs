@@ -92,6 +92,19 @@ public class FloorTests
 	}
 
 	[Fact]
+	public void EveryNewFloorGetsAllItsFacilities()
+	{
+		TestApp.Start();
+		DungeonData.Reset(false);
+		for (int i = 0; i < 100; i++)
+		{
+			SceneManager.LoadScene("Dungeon");
+			EngineHost.Frame();
+			Assert.Equal(FacilityCreator.FacilityNum, MapManager.Instance.FacilityChunk.FacilityList.Count);
+		}
+	}
+
+	[Fact]
 	public void MapPositionAndSizeGiveDirectionDistanceAdjacencyAndRangeAsEnemiesUseThem()
 	{
 		var position = new MapPosition(2, 2);
@@ -105,8 +118,8 @@ public class FloorTests
 		Assert.Equal(position, MapPosition.WorldPoistionToMapPosition(position.ToWorldPoistion() + new Vector3(0.2f, -0.3f, 0)));
 
 		var size = new MapSize { Width = 10, Height = 8 };
-		Assert.True(size.IsInRange(new MapPosition(9, 7)));
-		Assert.False(size.IsInRange(new MapPosition(10, 7)));
+		Assert.True(size.IsInRange(new MapPosition(10, 8)));
+		Assert.False(size.IsInRange(new MapPosition(11, 8)));
 		Assert.False(size.IsInRange(new MapPosition(0, -1)));
 	}
 }

@@ -183,10 +183,29 @@ public class StartTests
 		SceneNavigator.Instance.MoveScene("GameOver", 999);
 		EngineHost.Run(3);
 
+		var image = Path.Combine(TestApp.SaveFolder, "image.png");
 		var printed = Printed(() => Tap("ShareButton"));
 
 		Assert.Contains("[Share]", printed);
-		Assert.Contains(ExternalServiceConfig.SHARE_URL, printed);
+		Assert.Contains(ExternalServiceConfig.SHARE_URL + " image: " + image, printed);
+		Assert.True(File.Exists(image));
+
+		// A give-up shares without the screenshot.
+		TmpData.Entity.ResultType = ResultType.GiveUp;
+		Assert.DoesNotContain("image:", Printed(() => Tap("ShareButton")));
+	}
+
+	[Fact]
+	public void EveryGameOverInASessionShowsItsInterstitialOnReturn()
+	{
+		TestApp.Start();
+		TmpData.Entity.ResultType = ResultType.GiveUp;
+		for (int i = 0; i < 2; i++)
+		{
+			SceneNavigator.Instance.MoveScene("GameOver", 999);
+			EngineHost.Run(3);
+			Assert.Contains("AdfurikunController.showIntersAd(", Printed(() => Tap("ReturnButton")));
+		}
 	}
 
 	[Fact]

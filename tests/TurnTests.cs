@@ -207,6 +207,16 @@ public class TurnTests
 	}
 
 	[Fact]
+	public void AGhostInTheTopRightCornerStepsAlongTheMapsEdge()
+	{
+		Play();
+		var corner = new MapPosition(Map.MapSize.Width, Map.MapSize.Height);
+		var ghost = Monster("Ghost", corner);
+		Wait();
+		Assert.Contains(ghost.CurrentMapPostion, new[] { new MapPosition(corner.X - 1, corner.Y), new MapPosition(corner.X, corner.Y - 1) });
+	}
+
+	[Fact]
 	public void EquipmentWearsWithEachAttackAndBreaks()
 	{
 		Play();
