@@ -25,6 +25,14 @@ public class StartTests
 		return output.ToString();
 	}
 
+	/// <summary>Moves to the game-over screen with the result, as the dungeon does at a run's end.</summary>
+	static void ToGameOver(ResultType result)
+	{
+		TmpData.Entity.ResultType = result;
+		SceneNavigator.Instance.MoveScene("GameOver", 999);
+		EngineHost.Run(3);
+	}
+
 	static string SavePath(string file) => Path.Combine(TestApp.SaveFolder, "ptuNKGgyXYKEATEYBewW", file);
 
 	static void SetField(object target, string field, object value) => Host.Kit.Set(target, field, value);
@@ -50,9 +58,7 @@ public class StartTests
 	public void StartResumesAtTheSavedScene()
 	{
 		TestApp.Start();
-		TmpData.Entity.ResultType = ResultType.GameOver;
-		SceneNavigator.Instance.MoveScene("GameOver", 999);
-		EngineHost.Run(3);
+		ToGameOver(ResultType.GameOver);
 		TestApp.Restart();
 
 		Assert.Equal("GameOver", SceneNavigator.Instance.CurrentSceneName);
@@ -179,9 +185,7 @@ public class StartTests
 	public void ShareSendsTheMessageWithItsUrl()
 	{
 		TestApp.Start();
-		TmpData.Entity.ResultType = ResultType.GameOver;
-		SceneNavigator.Instance.MoveScene("GameOver", 999);
-		EngineHost.Run(3);
+		ToGameOver(ResultType.GameOver);
 
 		var image = Path.Combine(TestApp.SaveFolder, "image.png");
 		var printed = Printed(() => Tap("ShareButton"));
@@ -199,11 +203,9 @@ public class StartTests
 	public void EveryGameOverInASessionShowsItsInterstitialOnReturn()
 	{
 		TestApp.Start();
-		TmpData.Entity.ResultType = ResultType.GiveUp;
 		for (int i = 0; i < 2; i++)
 		{
-			SceneNavigator.Instance.MoveScene("GameOver", 999);
-			EngineHost.Run(3);
+			ToGameOver(ResultType.GiveUp);
 			Assert.Contains("AdfurikunController.showIntersAd(", Printed(() => Tap("ReturnButton")));
 		}
 	}
