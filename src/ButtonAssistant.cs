@@ -69,7 +69,7 @@ public class ButtonAssistant : MonoBehaviour
 
     private void PressDown()
     {
-        // Presses and releases on a non-interactable button are ignored.
+        // Presses on a non-interactable button are ignored; a release always ends the press.
         if(!Interactable)
         {
             return;
@@ -83,12 +83,12 @@ public class ButtonAssistant : MonoBehaviour
 
     private void PressUp()
     {
+        _isPressing = false;
         if(!Interactable)
         {
             return;
         }
 
-        _isPressing = false;
         OnPressUp();
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public static class ColorCode
 {
     // 差し色部分の16進数表示
-    public const string GREEN_LABEL_HEXADECIMAL = "7bd69b";
+    public const string GREEN_LABEL_HEXADECIMAL = "82d69b";
     /// <summary>
     /// Each hex string here is the text form of an accent colour, for use where a colour is written
     /// as text rather than as a Color value.

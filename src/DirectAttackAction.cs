@@ -20,7 +20,7 @@ public class DirectAttackAction : MonoBehaviour
 
         // Clamped at zero so the exact != 0 test below can end each leg.
         _duration = Math.Max(0f, _duration - Time.deltaTime);
-        float rate = _duration / 0.15f;
+        float rate = _duration / 0.075f;
 
         if (_state == State.Go)
         {

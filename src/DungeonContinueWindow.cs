@@ -121,7 +121,11 @@ public class DungeonContinueWindow : DungeonWindow<DungeonContinueWindow>
     /// </summary>
     private void CoinContinue()
     {
-        // No balance check is made here before the coin cost is taken.
+        // With too few coins nothing is taken and the window stays open.
+        if (DungeonData.HaveCoin < DungeonData.DataStruct.ContinueCoin)
+        {
+            return;
+        }
         DungeonData.FluctuateCoin(-DungeonData.DataStruct.ContinueCoin);
         Continue();
     }

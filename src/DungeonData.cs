@@ -212,11 +212,11 @@ public static class DungeonData{
             _statueEffectTimeDict[key] = Mathf.Max(_statueEffectTimeDict[key] - 1, 0);
 
             // Flags are set only on the floor where an effect drops to 0. If several effects
-            // expire on the same floor, the last key in the loop decides both flags.
+            // expire on the same floor, each sets its own flag.
             if(prev > 0 && _statueEffectTimeDict[key] == 0)
             {
-                TmpData.Entity.IsExpiredCurse = StatueData.Entity.IsDevilEffect(key);
-                TmpData.Entity.IsExpiredBlessing = !StatueData.Entity.IsDevilEffect(key);
+                TmpData.Entity.IsExpiredCurse |= StatueData.Entity.IsDevilEffect(key);
+                TmpData.Entity.IsExpiredBlessing |= !StatueData.Entity.IsDevilEffect(key);
             }
         }
     }

@@ -14,11 +14,11 @@ public class GameClearJobImage : MonoBehaviour
         // DungeonData.EquipmentKey is empty.
         if (string.IsNullOrEmpty(DungeonData.EquipmentKey))
         {
-            spriteText += "_Bottom_Weapon_1";
+            spriteText += "_Bottom_NoWeapon_1";
         }
         else
         {
-            spriteText += "_Bottom_NoWeapon_1";
+            spriteText += "_Bottom_Weapon_1";
         }
         GetComponent<Image>().sprite = SingletonMonoBehaviour<SpriteManager>.Instance.GetSprite(spriteText);
     }

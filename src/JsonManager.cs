@@ -104,8 +104,8 @@ public static class JsonManager {
         using (var memoryStream = new MemoryStream(encryptedStringBytes))
         using (var cryptoStream = new CryptoStream(memoryStream, _decryptor, CryptoStreamMode.Read))
         {
-            cryptoStream.ReadAtLeast(decryptedStringBytes, decryptedStringBytes.Length, false);
-            return Encoding.UTF8.GetString(decryptedStringBytes);
+            int length = cryptoStream.ReadAtLeast(decryptedStringBytes, decryptedStringBytes.Length, false);
+            return Encoding.UTF8.GetString(decryptedStringBytes, 0, length);
         }
     }
 

@@ -75,7 +75,8 @@ public class ResumeData : SingletonJsonData<ResumeData>, ISerializationCallbackR
     /// </summary>
     public void OnAfterDeserialize()
     {
-        // A new handler is subscribed every time this object is deserialized.
+        // Removed first, so the constructor's handler and this one are not both subscribed.
+        SceneNavigator.Instance.OnFinishedFadeIn -= FinishedFadeIn;
         SceneNavigator.Instance.OnFinishedFadeIn += FinishedFadeIn; // コルーチンの中から発火されていたので直接追加
     }
 

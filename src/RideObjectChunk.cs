@@ -141,8 +141,8 @@ public class RideObjectChunk : MonoBehaviour
     public void Remove<T>(T t) where T : RideObject
     {
         _rideObjectList.Remove(t);
-        // Remove drops only one entry for the cell, even when other objects still stand on it.
-        if (_positionList.Contains(t.Postion))
+        // The cell's entry goes only when no other object still stands on it.
+        if (GetListFromMapPostion(t.Postion).Count == 0)
         {
             _positionList.Remove(t.Postion);
         }

@@ -14,9 +14,9 @@ public static class RideObjectCreator
         {
             // 階段
             Stairs stairs = CreateRideObject<Stairs>("Prefabs/RideObject/Stairs");
-            rideObjectChunk.Add(stairs);
             StairsState stairsState = SingletonJsonData<ResumeData>.Entity.StairsState;
             stairs.SetPostion(stairsState.Position);
+            rideObjectChunk.Add(stairs);
             if (stairsState.CanSee)
             {
                 stairs.Show();
@@ -31,8 +31,8 @@ public static class RideObjectCreator
             if (switchState.Exists)
             {
                 StairsSwitch stairsSwitch = CreateRideObject<StairsSwitch>("Prefabs/RideObject/StairsSwitch");
-                rideObjectChunk.Add(stairsSwitch);
                 stairsSwitch.SetPostion(switchState.Position);
+                rideObjectChunk.Add(stairsSwitch);
                 if (switchState.IsPressed)
                 {
                     stairsSwitch.ChangePressedState();
@@ -44,8 +44,8 @@ public static class RideObjectCreator
             if (mageGateState.Exists)
             {
                 MagicGate magicGate = CreateRideObject<MagicGate>("Prefabs/RideObject/MagicGate");
-                rideObjectChunk.Add(magicGate);
                 magicGate.SetPostion(mageGateState.Position);
+                rideObjectChunk.Add(magicGate);
             }
 
             // ワープゲート
@@ -63,8 +63,8 @@ public static class RideObjectCreator
             if (artifactState.Exists)
             {
                 Artifact artifact = CreateRideObject<Artifact>("Prefabs/RideObject/Artifact");
-                rideObjectChunk.Add(artifact);
                 artifact.SetPostion(artifactState.Position);
+                rideObjectChunk.Add(artifact);
             }
 
             // 罠

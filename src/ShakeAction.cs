@@ -32,7 +32,8 @@ public class ShakeAction : MonoBehaviour
         // 3/4 * 1/20 = 0.0375 seconds.
         float time = 3f / 4f * 1f / 20f;
 
-        _shakeStartPostion = transform.position;
+        // A shake begun during another keeps the first start, not the displaced position.
+        if (!_isShaking) { _shakeStartPostion = transform.position; }
         #pragma warning disable 0618     
         // 0.16 * 0.25 = 0.04 world units along the direction to the attacker.
         float moveAmount = amount * 0.25f;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TextureCreator : MonoBehaviour
 {
-    public void Create()
+    public Texture2D Create()
     {
         var width = 512;
         var height = 512;
@@ -38,6 +38,6 @@ public class TextureCreator : MonoBehaviour
         //ピクセル情報をThexture2Dに反映させる。
         tex.Apply();
 
-
+        return tex;
     }
 }

@@ -182,7 +182,7 @@ public class TrapTrigger : RideObject
 		//ダメージ表示のときはダメージ値の反映
 		if(trapEffectType == TrapEffectType.Damage)
 		{
-			// Damage is applied only for DamageValue, at the point the animation calls the message
+			// Damage is applied only for Damage, at the point the animation calls the message
 			// callback.
 			messageCallback += ()=>ApplyDamage(damage);
 		}

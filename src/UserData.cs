@@ -123,7 +123,7 @@ public class UserData : SingletonJsonData<UserData>, ISerializationCallbackRecei
     {
         int lv = GetLv(jobKey) + 1;    // レベルを+1する
         _lvDict[jobKey] = Mathf.Min(lv, 99);    // 最高値は定めておく
-        OnIncreaseLv(lv);
+        OnIncreaseLv(_lvDict[jobKey]);
     }
 
     /// <summary>

@@ -75,7 +75,13 @@ public class WarpGate : RideObject
 			bossPosition = lastBoss.CurrentMapPostion;
 		}
 
-		// Random picks repeat until the goal is neither this gate nor the last boss's tile.
+		// Random picks repeat until the goal is neither this gate nor the last boss's tile. With no
+		// such gate there is nowhere to warp, and the ride ends.
+		if(!warpGateList.Exists(warpGate => warpGate.Postion != Postion && warpGate.Postion != bossPosition))
+		{
+			_callback();
+			return;
+		}
 		while(_goalPoint == Postion || _goalPoint == bossPosition)
 		{
 			_goalPoint = warpGateList.GetAtRandom().Postion;

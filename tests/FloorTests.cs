@@ -82,12 +82,18 @@ public class FloorTests
 	{
 		TestApp.Start();
 		TapToPlay();
+		MapManager.Instance.CreateMagicGate(MapPostionCalculator.GetRandomPositionNotSamePlayer());
+		MapManager.Instance.CreateArtifact(MapPostionCalculator.GetRandomPositionNotSamePlayer());
+		SingletonJsonData<ResumeData>.Entity.SaveInDungeon();   // as each turn's end does
 		var floor = Floor();
 
 		TestApp.Restart();
 
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
 		Assert.Equal(floor, Floor());
+		// The cells held are those where the restored stairs, switch, gate, artifact and traps stand.
+		var chunk = MapManager.Instance.RideObjectChunk;
+		Assert.Equal(chunk.GetComponentsInChildren<RideObject>().Select(ride => ride.Postion).Distinct().OrderBy(p => p.ToString()), chunk.PositionList.OrderBy(p => p.ToString()));
 		Assert.False(TmpData.Entity.IsRegeneratingMap);   // the next floor is a new one
 	}
 

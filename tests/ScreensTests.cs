@@ -150,7 +150,7 @@ public class ScreensTests
 		Tap("EventButton", 1.5f);
 		Assert.Equal(SceneName.GAME_CLEAR, Scene);
 		Assert.Equal(ResultType.GameClear, TmpData.Entity.ResultType);
-		Assert.StartsWith(User.CurrentJobKey + "_Bottom_", TestApp.Find("GameClearJobImage").GetComponent<Image>().sprite.name);
+		Assert.Equal(User.CurrentJobKey + "_Bottom_NoWeapon_1", TestApp.Find("GameClearJobImage").GetComponent<Image>().sprite.name);
 		Tap("TheEndButton", 1.5f);
 		Assert.Equal(SceneName.GAME_OVER, Scene);
 	}

@@ -283,9 +283,9 @@ public class TurnTests
 		Yes();
 		Assert.True(DungeonData.IsEnabledStatueEffect(StatueEffectType.RunawayCurse));
 
-		// The blessing lasts its floors, and the next floor says it is gone.
+		// The blessing lasts its floors, each one loaded (the curse's end is told on its own), and the next floor says it is gone.
 		int floors = SingletonExcelData<StatueData>.Entity.GetFloorNum(StatueEffectType.FightBlessing);
-		for (int i = 1; i < floors; i++) DungeonData.IncreaseHerarchy();
+		for (int i = 1; i < floors; i++) { DungeonData.IncreaseHerarchy(); SceneManager.LoadScene("Dungeon"); EngineHost.Frame(); }
 		Assert.True(DungeonData.IsEnabledStatueEffect(StatueEffectType.FightBlessing));
 		DungeonData.IncreaseHerarchy();
 		Assert.False(DungeonData.IsEnabledStatueEffect(StatueEffectType.FightBlessing));
@@ -358,9 +358,17 @@ public class TurnTests
 		Play();
 		var d = Line(2);
 		var far = Map.MapTipChunk.MovablePositionList.First(p => Free(p) && p.GetDistance(Hero.CurrentMapPostion) >= 4);
-		foreach (var at in new[] { At(1, d), far }) Map.RideObjectChunk.Add(Place<WarpGate>("Prefabs/RideObject/WarpGate", at));
 		var gate = At(1, d);
 
+		// A lone gate has nowhere to lead: the hero stays and the turn goes on.
+		Map.RideObjectChunk.Add(Place<WarpGate>("Prefabs/RideObject/WarpGate", gate));
+		Go(d);
+		Assert.True(System.Threading.Tasks.Task.Run(Yes).Wait(TimeSpan.FromSeconds(30)));
+		Assert.Equal(gate, Hero.CurrentMapPostion);
+		Assert.Equal(TurnManager.TurnState.InputWait, TurnManager.Instance.State);
+
+		Map.RideObjectChunk.Add(Place<WarpGate>("Prefabs/RideObject/WarpGate", far));
+		Go(Back(d));
 		Go(d);
 		Yes();
 		EngineHost.Run(3f);
@@ -434,12 +442,18 @@ public class TurnTests
 	public void DyingShowsTheTombstoneAndTheContinueWindowACoinContinueOnceThenGameOver()
 	{
 		Play();
-		DungeonData.FluctuateCoin(50);
 		DieToAnOgre();
 		Assert.Equal(TurnManager.TurnState.DeadPlayer, TurnManager.Instance.State);
 		Assert.Equal("Tombstone", Hero.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.True(DungeonContinueWindow.Instance.IsOpened);
 
+		// Too few coins for the continue: nothing is taken and the window stays.
+		EngineHost.Tap(TestApp.Find("RightButton"));
+		EngineHost.Run(1f);
+		Assert.False(DungeonData.DataStruct.IsContinued);
+		Assert.True(DungeonContinueWindow.Instance.IsOpened);
+
+		DungeonData.FluctuateCoin(50);
 		EngineHost.Tap(TestApp.Find("RightButton"));
 		EngineHost.Run(3f);
 		Assert.Equal("Dungeon", SceneManager.GetActiveScene().name);
