@@ -78,11 +78,11 @@ public class AudioManager<T> : SingletonMonoBehaviour<T> where T : MonoBehaviour
 
 
 		//AudioClipを取得
-		object[] bgmClipList = Resources.LoadAll(_audioDirectoryPath);
+		object[] audioClipList = Resources.LoadAll(_audioDirectoryPath);
 		
 		// Every object in the folder is cast to AudioClip, so the folder must hold only audio
 		// clips.
-		foreach(AudioClip audioClip in bgmClipList)
+		foreach(AudioClip audioClip in audioClipList)
 		{
 			// The indexer is used, so a duplicate name keeps the last clip loaded instead of
 			// throwing.

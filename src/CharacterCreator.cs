@@ -192,13 +192,13 @@ public static class CharacterCreator
     /// <returns> ラストボス </returns>
     private static Enemy CreateLastBoss()
     {
-        var dragon = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Sprite/Enemy")).GetComponent<Enemy>();
+        var lastBoss = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Sprite/Enemy")).GetComponent<Enemy>();
 
-        dragon.SetKey("Borudofu", -1, EnumUtility.GetRandom<DirectionType>());
+        lastBoss.SetKey("Borudofu", -1, EnumUtility.GetRandom<DirectionType>());
 
         // ランダムな移動可能位置に設定
-        dragon.CurrentMapPostion = MapPostionCalculator.GetRandomPositionForAwayPlayer();
+        lastBoss.CurrentMapPostion = MapPostionCalculator.GetRandomPositionForAwayPlayer();
 
-        return dragon;
+        return lastBoss;
     }
 }

@@ -37,75 +37,75 @@ public static class DirectionTypeUtility
     /// <summary>
     /// ローカル方向をワールド方向へ変換
     /// </summary>
-    public static DirectionType LocalDirectionToWorldDirection(DirectionType localDirection, DirectionType targetDirection)
+    public static DirectionType LocalDirectionToWorldDirection(DirectionType facingDirection, DirectionType localDirection)
     {
         // 前方ならば向いている方向そのまま
-        if (targetDirection == DirectionType.Top)
+        if (localDirection == DirectionType.Top)
         {
-            return localDirection;
+            return facingDirection;
         }
 
         // 下を向いているとき
-        if (localDirection == DirectionType.Bottom)
+        if (facingDirection == DirectionType.Bottom)
         {
             // R→L
             // L→R
             // B→T
-            if (targetDirection == DirectionType.Bottom)
+            if (localDirection == DirectionType.Bottom)
             {
                 return DirectionType.Top;
             }
-            else if (targetDirection == DirectionType.Left)
+            else if (localDirection == DirectionType.Left)
             {
                 return DirectionType.Right;
             }
-            else if (targetDirection == DirectionType.Right)
+            else if (localDirection == DirectionType.Right)
             {
                 return DirectionType.Left;
             }
         }
         // 左を向いているとき
-        else if (localDirection == DirectionType.Left)
+        else if (facingDirection == DirectionType.Left)
         {
             // L→B
             // R→T
             // B→R
-            if (targetDirection == DirectionType.Bottom)
+            if (localDirection == DirectionType.Bottom)
             {
                 return DirectionType.Right;
             }
-            else if (targetDirection == DirectionType.Left)
+            else if (localDirection == DirectionType.Left)
             {
                 return DirectionType.Bottom;
             }
-            else if (targetDirection == DirectionType.Right)
+            else if (localDirection == DirectionType.Right)
             {
                 return DirectionType.Top;
             }
 
         }
         // 右を向いているとき
-        else if (localDirection == DirectionType.Right)
+        else if (facingDirection == DirectionType.Right)
         {
             // L→T
             // R→B
             // B→L
-            if (targetDirection == DirectionType.Bottom)
+            if (localDirection == DirectionType.Bottom)
             {
                 return DirectionType.Left;
             }
-            else if (targetDirection == DirectionType.Left)
+            else if (localDirection == DirectionType.Left)
             {
                 return DirectionType.Top;
             }
-            else if (targetDirection == DirectionType.Right)
+            else if (localDirection == DirectionType.Right)
             {
                 return DirectionType.Bottom;
             }
         }
 
-        // When facing Top, or for any unlisted value, the target direction is already the world
+        // When facing Top, or for any unlisted value, the local direction is already the world
         // direction.
-        return targetDirection;
+        return localDirection;
     }
 }

@@ -18,7 +18,7 @@ public static class DungeonData{
     /// </summary>
     public static event Action<StatueEffectType> OnSetStatueEffect = (a) => { };
     public static event Action OnFluctuatePlayerHP = () => { };
-    public static event Action OnIncreaseBustEnemyNum = () => { };
+    public static event Action OnFluctuateBustEnemyNum = () => { };
     public static event Action<string> OnChangeEquipment = delegate { };
     public static event Action<int> OnChangeEquipmentDcy = delegate { };
     public static event Action<int> OnFluctuateHaveCoin = delegate { };
@@ -113,7 +113,7 @@ public static class DungeonData{
     public static void IncreaseBustEnemyNum()
     {
         ++_dataStruct.BustEnemyNum;
-        OnIncreaseBustEnemyNum();
+        OnFluctuateBustEnemyNum();
     }
 
     /// <summary>
@@ -122,9 +122,7 @@ public static class DungeonData{
     public static void DecreaseBustEnemyNum()
     {
         --_dataStruct.BustEnemyNum;
-        // This reuses the "increase" event so that listeners refresh the count in either
-        // direction.
-        OnIncreaseBustEnemyNum();
+        OnFluctuateBustEnemyNum();
     }
 
     /// <summary>

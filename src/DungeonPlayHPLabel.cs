@@ -28,7 +28,7 @@ public class DungeonPlayHPLabel : SingletonMonoBehaviour<DungeonPlayHPLabel>
         DungeonData.OnFluctuatePlayerHP += UpdateText;
         // Defeating an enemy also refreshes the label, because the max HP shown can change with
         // kills.
-        DungeonData.OnIncreaseBustEnemyNum += UpdateText;
+        DungeonData.OnFluctuateBustEnemyNum += UpdateText;
         SingletonMonoBehaviour<SceneNavigator>.Instance.OnFinishedFadeOut += OnFinishedFadeOut;
         UpdateText();
     }
@@ -41,7 +41,7 @@ public class DungeonPlayHPLabel : SingletonMonoBehaviour<DungeonPlayHPLabel>
         // Removes every subscription made in Init, so the static events stop reaching this label
         // after the scene is left.
         DungeonData.OnFluctuatePlayerHP -= UpdateText;
-        DungeonData.OnIncreaseBustEnemyNum -= UpdateText;
+        DungeonData.OnFluctuateBustEnemyNum -= UpdateText;
         SingletonMonoBehaviour<SceneNavigator>.Instance.OnFinishedFadeOut -= OnFinishedFadeOut;
     }
 

@@ -197,8 +197,8 @@ public static class EnemyAcitonDeterminer
         List<DirectionType> directionTypeList = new List<DirectionType>() { DirectionType.Right, DirectionType.Top, DirectionType.Left, DirectionType.Bottom };
         // Bottom mapped through the facing direction is this enemy's backward direction. It is
         // tried only after every other direction fails.
-        DirectionType straightDirectionType = DirectionTypeUtility.LocalDirectionToWorldDirection(enemy.CurrentDirection, DirectionType.Bottom);
-        directionTypeList.Remove(straightDirectionType);
+        DirectionType backDirectionType = DirectionTypeUtility.LocalDirectionToWorldDirection(enemy.CurrentDirection, DirectionType.Bottom);
+        directionTypeList.Remove(backDirectionType);
 
         while (directionTypeList.Count > 0)
         {
@@ -211,8 +211,8 @@ public static class EnemyAcitonDeterminer
             }
         }
 
-        // 直進できるならする
-        if (enemy.SetNextPostionIfPossible(straightDirectionType))
+        // 後ろへ戻れるならする
+        if (enemy.SetNextPostionIfPossible(backDirectionType))
         {
             return ActionType.Move;
         }
@@ -225,22 +225,22 @@ public static class EnemyAcitonDeterminer
     private static ActionType DetermineNextActionGost(Enemy enemy)
     {
         // 基本は前へ、半分の確率でランダムな方向へ移動する
-        DirectionType firstDirectionType = DirectionType.Top;
+        DirectionType localDirectionType = DirectionType.Top;
         if (ProbabilityCalclator.DetectFromPercent(50))
         {
-            firstDirectionType = EnumUtility.GetRandom<DirectionType>();
+            localDirectionType = EnumUtility.GetRandom<DirectionType>();
         }
 
         // 調査する方向リスト
         List<DirectionType> directionTypeList = new List<DirectionType>() { DirectionType.Right, DirectionType.Top, DirectionType.Left, DirectionType.Bottom };
-        directionTypeList.Remove(firstDirectionType);
+        directionTypeList.Remove(localDirectionType);
 
         MapSize mapSize = SingletonMonoBehaviour<MapManager>.Instance.MapSize;
 
         // 上下左右
         while (true)
         {
-            DirectionType worldDirectionType = DirectionTypeUtility.LocalDirectionToWorldDirection(enemy.CurrentDirection, firstDirectionType);
+            DirectionType worldDirectionType = DirectionTypeUtility.LocalDirectionToWorldDirection(enemy.CurrentDirection, localDirectionType);
 
             // Sets the next position for each candidate before checking it, so a rejected
             // candidate is still stored as the next position; only the returned action type tells
@@ -303,7 +303,7 @@ public static class EnemyAcitonDeterminer
             }
 
             // 次の方向を取得
-            firstDirectionType = directionTypeList.GetAndRemoveAtRandom();
+            localDirectionType = directionTypeList.GetAndRemoveAtRandom();
         }
 
         return ActionType.Wait;

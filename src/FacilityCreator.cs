@@ -117,11 +117,11 @@ public static class FacilityCreator
         var position = _movableCornerList.GetAndRemoveAtRandom();
 
         // 施設
-        var character = Object.Instantiate(Resources.Load<GameObject>(path));
+        var facilityObject = Object.Instantiate(Resources.Load<GameObject>(path));
 
-        character.GetComponent<T>().Init();
-        character.GetComponent<T>().SetPostion(position);
+        facilityObject.GetComponent<T>().Init();
+        facilityObject.GetComponent<T>().SetPostion(position);
 
-        _facilityChunk.Add(character.GetComponent<T>());
+        _facilityChunk.Add(facilityObject.GetComponent<T>());
     }
 }

@@ -35,25 +35,25 @@ public class GameOverText : MonoBehaviour
 		// space when shared.
 		_scoreText.text = "SCORE_" + DungeonData.HaveCoin;
 
-		var name = SingletonExcelData<JobData>.Entity.GetName(SingletonJsonData<UserData>.Entity.CurrentJobKey);
+		var jobName = SingletonExcelData<JobData>.Entity.GetName(SingletonJsonData<UserData>.Entity.CurrentJobKey);
 		// Level shows as at least 1, so a job still at level 0 reads as level 1.
 		var level = Mathf.Max(SingletonJsonData<UserData>.Entity.GetLv(SingletonJsonData<UserData>.Entity.CurrentJobKey), 1);
 		// Each result type picks its own text template and argument list; a result type matching
 		// none of these leaves the info text unchanged.
 		if (TmpData.Entity.ResultType == ResultType.GiveUp) {
 			_infoText.text = string.Format(SingletonExcelData<TextData>.Entity.Get("GiveUpResult"),
-										   name, level, DungeonData.CurrentHerarchyText, SingletonExcelData<EquipmentData>.Entity.GetName(DungeonData.EquipmentKey));
+										   jobName, level, DungeonData.CurrentHerarchyText, SingletonExcelData<EquipmentData>.Entity.GetName(DungeonData.EquipmentKey));
 		} else if (TmpData.Entity.ResultType == ResultType.GameOver) {
 			_infoText.text = string.Format(SingletonExcelData<TextData>.Entity.Get("GameOverResult"),
-										   name, level, DungeonData.CurrentHerarchyText, DungeonData.EnemyNameOfBustPlayer,
+										   jobName, level, DungeonData.CurrentHerarchyText, DungeonData.EnemyNameOfBustPlayer,
 										   SingletonExcelData<EquipmentData>.Entity.GetName(DungeonData.EquipmentKey));
 		} else if (TmpData.Entity.ResultType == ResultType.Unacheved) {
 			_infoText.text = string.Format(SingletonExcelData<TextData>.Entity.Get("UnachievedResult"),
-										   name, level, DungeonData.CurrentHerarchyText);
+										   jobName, level, DungeonData.CurrentHerarchyText);
 		} else if (TmpData.Entity.ResultType == ResultType.GameClear) {
 			// A clear names a fixed enemy looked up by key, not the enemy from the run.
 			_infoText.text = string.Format(SingletonExcelData<TextData>.Entity.Get("GameClearResult"),
-										   name, level, SingletonExcelData<EnemyData>.Entity.GetName("Borudofu"));
+										   jobName, level, SingletonExcelData<EnemyData>.Entity.GetName("Borudofu"));
 		}
 	}
 }

@@ -37,8 +37,8 @@ public class JobSelectScroll : SingletonMonoBehaviour<JobSelectScroll>
 		GetComponent<ScrollRectSnap>().OnChangeCenterPage += OnChangeCenterPage;
 		// Creates one page per job, using each entry's first data value as the key, then destroys
 		// the template.
-		foreach (var p in SingletonExcelData<JobData>.Entity.ItemList) {
-			CreateJobImage(p.DataList[0]);
+		foreach (var item in SingletonExcelData<JobData>.Entity.ItemList) {
+			CreateJobImage(item.DataList[0]);
 		}
 		Destroy(_partsOrizinal);
 

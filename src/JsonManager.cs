@@ -41,21 +41,21 @@ public static class JsonManager {
     /// </summary>
     private static string GetPath<T>() where T : new()
     {
-        string pass = string.Empty;
+        string fileName = string.Empty;
 
         // The data type decides the file name. An unknown type logs an error and leaves the name
         // empty.
         if(typeof(T) == typeof(UserData))
         {
-            pass = "SkXcbRnUwQmtLPyTeKSu";
+            fileName = "SkXcbRnUwQmtLPyTeKSu";
         }
         else if(typeof(T) == typeof(SettingData))
         {
-            pass = "rdEnjxTrEAPyfUcucreG";
+            fileName = "rdEnjxTrEAPyfUcucreG";
         }
         else if(typeof(T) == typeof(ResumeData))
         {
-            pass = "juBsFAABRZxuQrNSaQTA";
+            fileName = "juBsFAABRZxuQrNSaQTA";
         }
         else
         {
@@ -70,7 +70,7 @@ public static class JsonManager {
             Directory.CreateDirectory(mainStorageDirectory);
         }
 
-        return mainStorageDirectory + "/" + pass;
+        return mainStorageDirectory + "/" + fileName;
     }
 
     /// <summary>

@@ -48,23 +48,23 @@ public class MainManager : SingletonMonoBehaviour<MainManager>
 		Application.targetFrameRate = 60;
 
 		//SpriteManager生成
-		var spriteManagerPrefab = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SpriteManager")) as GameObject;
+		var spriteManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SpriteManager")) as GameObject;
 		// Managers are children of this object, so they survive scene loads with it.
-		spriteManagerPrefab.transform.SetParent(transform);
+		spriteManagerObject.transform.SetParent(transform);
 		
 		//シーンを遷移させるマネージャー生成
-		var sceneNavigatorPrefab = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SceneNavigator")) as GameObject;
+		var sceneNavigatorObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SceneNavigator")) as GameObject;
 		// This is created before BGMSwitcher, whose Init subscribes to SceneNavigator.Instance,
 		// and before the fade-out subscription at the end.
-		sceneNavigatorPrefab.transform.SetParent(transform);
+		sceneNavigatorObject.transform.SetParent(transform);
 		
 		//広告を出すマネージャー生成
-		var adMannagerPrefab = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/AdManager")) as GameObject;
-		adMannagerPrefab.transform.SetParent(transform);
+		var adManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/AdManager")) as GameObject;
+		adManagerObject.transform.SetParent(transform);
 
 		//動画広告再生マネージャー生成
-		var movieAdMannagerPrefab = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/MovieAdManager")) as GameObject;
-		movieAdMannagerPrefab.transform.SetParent(transform);
+		var movieAdManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/MovieAdManager")) as GameObject;
+		movieAdManagerObject.transform.SetParent(transform);
 		
 		//課金マネージャー生成
 		GameObject purchasingManagerObject = this.gameObject.CreateChild("PurchasingManager");

@@ -34,9 +34,9 @@ public static class MapPostionCalculator
         var configurablePositionList = GetMovablePositionList();
         // Ride-object cells stay in the movable list but are excluded from anything that places an
         // object.
-        foreach (var censerPosition in SingletonMonoBehaviour<MapManager>.Instance.RideObjectChunk.PositionList)
+        foreach (var rideObjectPosition in SingletonMonoBehaviour<MapManager>.Instance.RideObjectChunk.PositionList)
         {
-            configurablePositionList.Remove(censerPosition);
+            configurablePositionList.Remove(rideObjectPosition);
         }
         return configurablePositionList;
     }
@@ -48,13 +48,13 @@ public static class MapPostionCalculator
     {
         // Built from the configurable list, so a corner holding a character, facility or ride
         // object is never returned.
-        var movableList = GetConfigurablePositionList();
+        var configurablePositionList = GetConfigurablePositionList();
         var movableCornerList = new List<MapPosition>();
-        foreach (var movableElement in movableList)
+        foreach (var configurablePosition in configurablePositionList)
         {
-            if (SingletonMonoBehaviour<MapManager>.Instance.MapTipChunk.IsCorner(movableElement))
+            if (SingletonMonoBehaviour<MapManager>.Instance.MapTipChunk.IsCorner(configurablePosition))
             {
-                movableCornerList.Add(movableElement);
+                movableCornerList.Add(configurablePosition);
             }
         }
         return movableCornerList;
@@ -156,11 +156,11 @@ public static class MapPostionCalculator
         var playerPosition = SingletonMonoBehaviour<MapManager>.Instance.CharacterChunk.Player.CurrentMapPostion;
         // The minimum distance is 40% of the width plus 40% of the height, floored. A 20x15 map
         // gives FloorToInt(8 + 6) = 14.
-        var props = Mathf.FloorToInt(SingletonMonoBehaviour<MapManager>.Instance.MapSize.Width * 0.4f + SingletonMonoBehaviour<MapManager>.Instance.MapSize.Height * 0.4f);
+        var minDistance = Mathf.FloorToInt(SingletonMonoBehaviour<MapManager>.Instance.MapSize.Width * 0.4f + SingletonMonoBehaviour<MapManager>.Instance.MapSize.Height * 0.4f);
         // After 101 re-picks it logs a warning and returns the last pick, even if that cell is
         // still too close.
         int counter = 0;
-        while (playerPosition.GetDistance(randomPosition) < props)
+        while (playerPosition.GetDistance(randomPosition) < minDistance)
         {
             randomPosition = GetRandomMovablePosition();
             counter++;
@@ -197,7 +197,7 @@ public static class MapPostionCalculator
         var gap = targetPosition - startPostion;
         if (gap.Y == 0 || gap.X == 0)
         {
-            bool isSlipNow = true;
+            bool isLineClear = true;
             // j counts the cells strictly between the two cells and k is the step from the start.
             // A gap of (0,3) checks offsets 1 and 2. Equal or adjacent cells skip the loop and
             // return true.
@@ -216,11 +216,11 @@ public static class MapPostionCalculator
                 // Only walls block the line; characters and facilities in between do not.
                 if (SingletonMonoBehaviour<MapManager>.Instance.MapTipChunk.ExistsWallInMapPosition(checkPosition) == true)
                 {
-                    isSlipNow = false;
+                    isLineClear = false;
                     break;
                 }
             }
-            if (isSlipNow == true)
+            if (isLineClear == true)
             {
                 return true;
             }

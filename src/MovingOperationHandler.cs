@@ -123,7 +123,7 @@ public class MovingOperationHandler : SingletonMonoBehaviour<MovingOperationHand
     }
 
     // キーボード操作をしたか
-    private bool _shouldDoneKeyboardOperation;
+    private bool _didKeyboardOperation;
     /// <summary>
     /// キーボード操作
     /// </summary>
@@ -134,34 +134,34 @@ public class MovingOperationHandler : SingletonMonoBehaviour<MovingOperationHand
         if (Input.GetKey(KeyCode.RightArrow))
         {
             OnDrag(Vector3.right * 10.0f);
-            _shouldDoneKeyboardOperation = true;
+            _didKeyboardOperation = true;
             return;
         }
         if (Input.GetKey(KeyCode.LeftArrow))
         {
             OnDrag(Vector3.left * 10.0f);
-            _shouldDoneKeyboardOperation = true;
+            _didKeyboardOperation = true;
             return;
         }
         if (Input.GetKey(KeyCode.UpArrow))
         {
             OnDrag(Vector3.up * 10.0f);
-            _shouldDoneKeyboardOperation = true;
+            _didKeyboardOperation = true;
             return;
         }
         if (Input.GetKey(KeyCode.DownArrow))
         {
             OnDrag(Vector3.down * 10.0f);
-            _shouldDoneKeyboardOperation = true;
+            _didKeyboardOperation = true;
             return;
         }
 
         // After an arrow key is let go, this ends the move just as lifting a finger would. It runs
         // once per release.
-        if (_shouldDoneKeyboardOperation)
+        if (_didKeyboardOperation)
         {
             OnEndPress();
-            _shouldDoneKeyboardOperation = false;
+            _didKeyboardOperation = false;
         }
     }
 

@@ -74,18 +74,18 @@ public class TrapTrigger : RideObject
 		}
 
 		//罠のアニメーションのプレハブを生成
-		GameObject trapAnimationPrefab = Instantiate(Resources.Load<GameObject>(path)) as GameObject;
+		GameObject trapAnimationObject = Instantiate(Resources.Load<GameObject>(path)) as GameObject;
 
 		//罠の子供にする。
-		trapAnimationPrefab.transform.SetParent(this.transform);
+		trapAnimationObject.transform.SetParent(this.transform);
 		// The animation is parented and zeroed so it plays on the trap's own tile.
-		trapAnimationPrefab.transform.localPosition = Vector3.zero;
+		trapAnimationObject.transform.localPosition = Vector3.zero;
 
 		//罠発動前は見えなくする
-		trapAnimationPrefab.SetActive(false);
+		trapAnimationObject.SetActive(false);
 
 		//罠のアニメーションのスクリプトも取る
-		_trapAnimation = trapAnimationPrefab.GetComponent<TrapAnimation>();
+		_trapAnimation = trapAnimationObject.GetComponent<TrapAnimation>();
 
 	}
 	

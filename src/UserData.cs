@@ -81,12 +81,12 @@ public class UserData : SingletonJsonData<UserData>, ISerializationCallbackRecei
     public void SaveResult()
     {
         // The score reported here is the coin total from the current run.
-        int scoreHierarchy = DungeonData.HaveCoin;
+        int score = DungeonData.HaveCoin;
 
         // ランキングサーバーにスコアを報告する
-        RankingManager.Instance.ReportScore(ExternalServiceConfig.RankingType.HighScore, scoreHierarchy);
+        RankingManager.Instance.ReportScore(ExternalServiceConfig.RankingType.HighScore, score);
 
-        _bestScore = Mathf.Max(_bestScore, scoreHierarchy);
+        _bestScore = Mathf.Max(_bestScore, score);
         FluctuateCoin(DungeonData.HaveCoin);
     }
 
@@ -185,10 +185,10 @@ public class UserData : SingletonJsonData<UserData>, ISerializationCallbackRecei
     /// <summary>
     /// 図鑑の保存対象のキーを取得する
     /// </summary>
-    private string GetBookKey(BookType BookType, string key)
+    private string GetBookKey(BookType bookType, string key)
     {
         // As with artifacts, the key is the book type name followed by the entry key.
-        return BookType.ToString() + key;
+        return bookType.ToString() + key;
     }
 
     /// <summary>
