@@ -59,7 +59,7 @@ public class BookScrollView : VerticalScrollView {
 
     void CreateParts(BookType bookType, string key)
     {
-        GameObject parts = Instantiate(Resources.Load<GameObject>("Prefabs/UI/BookScrollParts")) as GameObject;
+        GameObject parts = Instantiate(Resources.Load<GameObject>("Prefabs/UI/BookScrollParts"));
         parts.transform.SetParent(_content.transform);
         parts.GetComponent<BookScrollParts>().Init(bookType, key);
         RectTransform rect = parts.GetComponent<RectTransform>();

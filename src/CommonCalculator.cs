@@ -26,8 +26,7 @@ public static class CommonCalculator
         var vec = goal - start;
         var dist = vec.magnitude;
 
-        var direction = vec / dist;
-        return direction;
+        return vec / dist;
     }
 
 

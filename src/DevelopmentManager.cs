@@ -40,11 +40,8 @@ public class DevelopmentManager : SingletonMonoBehaviour<DevelopmentManager>
 	/************************************************************/
 	public void OpenAllApp()
 	{
-		//URLの取得
-		string appUrl = ALL_APP_URL_ANDROID;
-		
 		//URLを開く
-		Application.OpenURL(appUrl);
+		Application.OpenURL(ALL_APP_URL_ANDROID);
 	}
 	
 	/************************************************************/
@@ -54,11 +51,8 @@ public class DevelopmentManager : SingletonMonoBehaviour<DevelopmentManager>
 	/************************************************************/
 	public void OpenReviewPage()
 	{
-		//URLの取得
-		string appUrl = STORE_URL_FORMAT_ANDROID + "YOUR_ANDROID_APP_ID";
-		
 		//URLを開く
-		Application.OpenURL(appUrl);
+		Application.OpenURL(STORE_URL_FORMAT_ANDROID + "YOUR_ANDROID_APP_ID");
 	}
 
 	/************************************************************/

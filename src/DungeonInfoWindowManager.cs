@@ -28,7 +28,7 @@ public class DungeonInfoWindowManager : SingletonMonoBehaviour<DungeonInfoWindow
         for (int i = 0; i < WINDOW_SET_NUM; i++)
         {
             // Each set becomes a child of this object, with its scale and position reset.
-            GameObject ui = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/UI/DungeonInfoWindowSet")) as GameObject;
+            GameObject ui = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/UI/DungeonInfoWindowSet"));
             ui.transform.SetParent(transform);
             ui.transform.localScale = Vector3.one;
             ui.transform.localPosition = Vector3.zero;

@@ -59,7 +59,7 @@ public static class ExternalServiceConfig
 	/// </summary>
 	public static string CreateShareMessage(string message)
 	{
-		return message = string.Format (
+		return string.Format (
 			SHARE_MESSAGE_FORMAT,
 			message
 			);

@@ -58,7 +58,7 @@ public class JobSelectScroll : SingletonMonoBehaviour<JobSelectScroll>
 
 	private void CreateJobImage(string jobKey)
 	{
-		var parts = (GameObject)Instantiate(_partsOrizinal);
+		var parts = Instantiate(_partsOrizinal);
 		parts.GetComponent<JobSelectScrollParts>().Init(_partsList.Count, jobKey, _content.transform);
 		_partsList.Add(parts.GetComponent<JobSelectScrollParts>());
 	}

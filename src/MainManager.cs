@@ -48,22 +48,22 @@ public class MainManager : SingletonMonoBehaviour<MainManager>
 		Application.targetFrameRate = 60;
 
 		//SpriteManager生成
-		var spriteManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SpriteManager")) as GameObject;
+		var spriteManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SpriteManager"));
 		// Managers are children of this object, so they survive scene loads with it.
 		spriteManagerObject.transform.SetParent(transform);
 		
 		//シーンを遷移させるマネージャー生成
-		var sceneNavigatorObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SceneNavigator")) as GameObject;
+		var sceneNavigatorObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/SceneNavigator"));
 		// This is created before BGMSwitcher, whose Init subscribes to SceneNavigator.Instance,
 		// and before the fade-out subscription at the end.
 		sceneNavigatorObject.transform.SetParent(transform);
 		
 		//広告を出すマネージャー生成
-		var adManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/AdManager")) as GameObject;
+		var adManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/AdManager"));
 		adManagerObject.transform.SetParent(transform);
 
 		//動画広告再生マネージャー生成
-		var movieAdManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/MovieAdManager")) as GameObject;
+		var movieAdManagerObject = Instantiate(Resources.Load<GameObject>("Prefabs/Manager/MovieAdManager"));
 		movieAdManagerObject.transform.SetParent(transform);
 		
 		//課金マネージャー生成

@@ -54,8 +54,7 @@ public class MovieAdManager : SingletonMonoBehaviour<MovieAdManager>
     /// </summary>
     public bool CanPlay()
     {
-        bool canPlay = true;
-        canPlay = _movieRewardUtility.isPreparedMovieReward();
+        bool canPlay = _movieRewardUtility.isPreparedMovieReward();
 
         if (!canPlay)
         {

@@ -184,7 +184,7 @@ public static class RideObjectCreator
             rideObjectChunk.Add(artifact);
 
             // 爆弾エフェクト生成
-            GameObject effect = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Effect/ExplosionEffect")) as GameObject;
+            GameObject effect = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Effect/ExplosionEffect"));
             effect.transform.position = mapPositionList[i].ToWorldPoistion();
         }
 

@@ -7,8 +7,7 @@ public static class ScreenshotCaptor
 {
     public static IEnumerator Capture(string imageName = "image.png", Action callback = null)
     {
-        string imagePath = imageName;
-        imagePath = Path.Combine(Application.persistentDataPath, imageName);
+        string imagePath = Path.Combine(Application.persistentDataPath, imageName);
 
         File.Delete(imagePath);
         Application.CaptureScreenshot(imageName);

@@ -74,7 +74,7 @@ public class TrapTrigger : RideObject
 		}
 
 		//罠のアニメーションのプレハブを生成
-		GameObject trapAnimationObject = Instantiate(Resources.Load<GameObject>(path)) as GameObject;
+		GameObject trapAnimationObject = Instantiate(Resources.Load<GameObject>(path));
 
 		//罠の子供にする。
 		trapAnimationObject.transform.SetParent(this.transform);

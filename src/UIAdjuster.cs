@@ -61,9 +61,7 @@ public class UIAdjuster : MonoBehaviour
 	/// </summary>
 	protected static Boolean IsIpad()
 	{
-		Boolean isIpad = SystemInfo.deviceModel.Contains ("iPad");
-
-		return isIpad;
+		return SystemInfo.deviceModel.Contains ("iPad");
 	}
 
     /// <summary>
@@ -110,8 +108,6 @@ public class UIAdjuster : MonoBehaviour
         Single vertical = (defultScreenSize.y / defultScreenSize.x) - ((Single)Screen.height / (Single)Screen.width);
         Single horizontal = (defultScreenSize.x / defultScreenSize.y) - ((Single)Screen.width / (Single)Screen.height);
 
-        Single distance = Mathf.Max(vertical, horizontal);
-
-        return distance;
+        return Mathf.Max(vertical, horizontal);
     }
 }

@@ -62,7 +62,7 @@ public class UIPositionAdjuster : UIAdjuster {
 		// iPads use their own fixed position with no movement.
 		if (IsIpad ()) {
 			adjustBasePos = _iPadBaisisPos;
-			adjustMoveDist = Vector3.zero;
+			adjustMoveDist = Vector2.zero;
 		}
 
 		anchoredPos.x = adjustBasePos.x + adjustMoveDist.x * adjustRate;
