@@ -44,6 +44,6 @@ public class Artifact : RideObject
         SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_GetArtifact", 0f);
         // Runs on MapManager because this object is deactivated just above and can't run
         // coroutines.
-        SingletonMonoBehaviour<MapManager>.Instance.StartCoroutine(SingletonMonoBehaviour<MapManager>.Instance.DelayMethod(0.8119954f, callback));
+        SingletonMonoBehaviour<MapManager>.Instance.StartCoroutine(SingletonMonoBehaviour<MapManager>.Instance.DelayMethod(AudioLength.SE_GET_ARTIFACT, callback));
     }
 }

@@ -17,7 +17,7 @@ public class ArtifactWindow : SingletonWindow<ArtifactWindow>
 		if(_state == WindowState.Close || _state == WindowState.Closing)
 		{
 			Open();
-			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f, 1);
+			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", GameDataFormat.SE_OPEN_WINDOW_DELAY, 1);
 
             // Refreshed only when opening. Each child shows if the user holds an artifact named
             // like its Image sprite, so every child needs an Image with a sprite.

@@ -12,7 +12,7 @@ public class BookScrollView : VerticalScrollView {
 	void Awake()
 	{
 		CreateParts(BookType.Story, "HowToPlay");
-		List<string> storyKeyList = SingletonExcelData<EventData>.Entity.ExtractList(0);
+		List<string> storyKeyList = SingletonExcelData<EventData>.Entity.ExtractList(EventDataKeyNo.KEY);
 		foreach (string key in storyKeyList)
 		{
             // Skips any other key containing HowToPlay, since that row is already first.
@@ -29,13 +29,13 @@ public class BookScrollView : VerticalScrollView {
             CreateParts(BookType.Artifact, key);
         }
 
-        List<string> equipmentKeyList = SingletonExcelData<EquipmentData>.Entity.ExtractList(0);
+        List<string> equipmentKeyList = SingletonExcelData<EquipmentData>.Entity.ExtractList(EquipmentDataKeyNo.KEY);
         foreach(string key in equipmentKeyList)
         {
         	CreateParts (BookType.Equipment, key);
         }
 
-        List<string> enemyKeyList = SingletonExcelData<EnemyData>.Entity.ExtractList(0);
+        List<string> enemyKeyList = SingletonExcelData<EnemyData>.Entity.ExtractList(EnemyDataKeyNo.KEY);
 		foreach (string key in enemyKeyList)
 		{
 			// All Dragon keys collapse into one "Dragon" row, added when "Dragon10" is reached.

@@ -24,6 +24,6 @@ public class CameraSizeAdjuster : UIAdjuster
 		base.AdjustUI ();
 
 		// 画面の高さで調整
-		GetComponent<Camera>().orthographicSize = Screen.height / 100f / 2 / _scaleRate;
+		GetComponent<Camera>().orthographicSize = Screen.height / GameDataFormat.PIXELS_TO_UNITS / 2 / _scaleRate;
 	}
 }

@@ -28,7 +28,7 @@ public class CommonMessageWindow : SingletonWindow<CommonMessageWindow> {
         if(_state == WindowState.Close || _state == WindowState.Closing)
         {
             Open();
-            SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f, 1);
+            SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", GameDataFormat.SE_OPEN_WINDOW_DELAY, 1);
         }
     }
 }

@@ -8,7 +8,7 @@ public class DrugData : SingletonExcelData<DrugData> {
     protected override int GetKeyNo() {
         // Column 0 holds the key, columns 1 and 2 hold the names, and column 4 holds the effect
         // amount.
-        return 0;
+        return DrugDataKeyNo.KEY;
     }
 
     /// <summary>
@@ -16,7 +16,7 @@ public class DrugData : SingletonExcelData<DrugData> {
     /// </summary>
     protected override int GetNameNo() {
         // Column 1 is the Japanese name and column 2 is the English name.
-        return SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.Japanese ? 1 : 2;
+        return SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.Japanese ? DrugDataKeyNo.NAME_JP : DrugDataKeyNo.NAME_EN;
     }
 
     /// <summary>
@@ -24,7 +24,7 @@ public class DrugData : SingletonExcelData<DrugData> {
     /// </summary>
     public int GetQuantity(string key) {
         // 基本値
-        int quantity = int.Parse(GetItemData(key).DataList[4]);
+        int quantity = int.Parse(GetItemData(key).DataList[DrugDataKeyNo.QUANTITY]);
 
         // ダンジョンで受けた石像の効果を算出する
         if (DungeonData.IsEnabledStatueEffect(StatueEffectType.LifeBlessing)) { quantity *= 2; }

@@ -165,7 +165,7 @@ public class DungeonContinueWindow : DungeonWindow<DungeonContinueWindow>
             return;
         }
 
-        SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f);
+        SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", GameDataFormat.SE_OPEN_WINDOW_DELAY);
 
         // コンティニューに使える動画が無い場合
         if (!SingletonMonoBehaviour<MovieAdManager>.Instance.CanPlay())

@@ -26,7 +26,7 @@ public class DungeonMessageWindow : DungeonWindow<DungeonMessageWindow>
         // Clears a pending call so it cannot replay after this opening.
         _nextShow = null;
 
-        SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f);
+        SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", GameDataFormat.SE_OPEN_WINDOW_DELAY);
 
         _text.text = mainText;
         _leftButton.Text.text = yesText;

@@ -107,8 +107,8 @@ public class Enemy : Character
 
         // Stats are read from fixed columns of the data row: column 5 is ATK, column 4 is max HP,
         // and int.Parse throws on a non-number.
-        _atk = int.Parse(data.DataList[5]);
-        _maxHP = int.Parse(data.DataList[4]);
+        _atk = int.Parse(data.DataList[EnemyDataKeyNo.ATK]);
+        _maxHP = int.Parse(data.DataList[EnemyDataKeyNo.HP]);
         _currentHP = currentHP == -1 ? _maxHP : currentHP;
 
         _moveType = EnemyData.Entity.GetMoveType(_key);

@@ -6,14 +6,14 @@ public class EnemyData : SingletonExcelData<EnemyData> {
     /// キーのインデックスを戻す
     /// </summary>
     protected override int GetKeyNo() {
-        return 0;
+        return EnemyDataKeyNo.KEY;
     }
 
     /// <summary>
     /// データ名のインデックスを戻す
     /// </summary>
     protected override int GetNameNo() {
-        return SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.Japanese ? 1 : 2;
+        return SingletonJsonData<SettingData>.Entity.LanguageType == LanguageType.Japanese ? EnemyDataKeyNo.NAME_JP : EnemyDataKeyNo.NAME_EN;
     }
 
     /// <summary>
@@ -36,7 +36,7 @@ public class EnemyData : SingletonExcelData<EnemyData> {
     public EnemyMoveType GetMoveType(string key)
     {
         // The columns are: 6 coins, 7 move type, 8 attack type, 9 attack range.
-        return EnumUtility.KeyToType<EnemyMoveType>(GetItemData(key).DataList[7]);
+        return EnumUtility.KeyToType<EnemyMoveType>(GetItemData(key).DataList[EnemyDataKeyNo.MOVE_TYPE]);
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ public class EnemyData : SingletonExcelData<EnemyData> {
     /// </summary>
     public AttackType GetAttackType(string key)
     {
-        return EnumUtility.KeyToType<AttackType>(GetItemData(key).DataList[8]);
+        return EnumUtility.KeyToType<AttackType>(GetItemData(key).DataList[EnemyDataKeyNo.ATTACK_TYPE]);
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ public class EnemyData : SingletonExcelData<EnemyData> {
     public int GetAttackRange(string key)
     {
         // int.Parse throws an exception if the cell is not a whole number.
-        return int.Parse(GetItemData(key).DataList[9]);
+        return int.Parse(GetItemData(key).DataList[EnemyDataKeyNo.ATTACK_RANGE]);
     }
 
     /// <summary>
@@ -61,6 +61,6 @@ public class EnemyData : SingletonExcelData<EnemyData> {
     /// </summary>
     public int GetHaveCoin(string key)
     {
-        return int.Parse(GetItemData(key).DataList[6]);
+        return int.Parse(GetItemData(key).DataList[EnemyDataKeyNo.COIN]);
     }
 }

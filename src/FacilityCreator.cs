@@ -24,7 +24,7 @@ public static class FacilityCreator
     }
 
     // 銅像があるフロアか
-    private static bool IsStatureHierarchy => DungeonData.CurrentHerarchy % 3 == 0;
+    private static bool IsStatureHierarchy => DungeonData.CurrentHerarchy % GameDataFormat.STATURE_HIERARCHY == 0;
 
     public static void Create(FacilityChunk facilityChunk)
     {

@@ -17,11 +17,11 @@ public static class GameDataFormat
     public const int DUGENO_HAVE_COIN_MAX = 9999;
 
     // 難易度
-    public const float STATURE_COST_RATE = 0.1f;    // ステータス上昇がどれだけ経験値に反映されるか
+    public const float STATURE_COST_RATE = 0.1f;    // 銅像に払う所持コインの割合
     /// <summary>
-    /// With 3, stats rise on floors 3, 6, 9 and so on.
+    /// With 3, statues stand on floors 3, 6, 9 and so on.
     /// </summary>
-    public const int STATURE_HIERARCHY = 3;         // ステータスが上昇する間隔の階層（3F毎に上昇など）
+    public const int STATURE_HIERARCHY = 3;         // 銅像がある階層の間隔（3F毎など）
 
     // 伝説ドラゴン関連
     public const string DRAGON_KEY = "Dragon";

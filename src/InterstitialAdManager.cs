@@ -32,8 +32,9 @@ public class InterstitialAdManager : SingletonMonoBehaviour<InterstitialAdManage
     public void Show()
     {
         _callCount++;
-        // This is true on every call, so each Show tries an ad and resets the counter.
-        if (_callCount >= 1)
+        // With a frequency of 1 this is true on every call, so each Show tries an ad and resets the
+        // counter.
+        if (_callCount >= ExternalServiceConfig.INTERSTITIAL_FREQUENCY)
         {
             _adfurikunUtility.showIntersAd(gameObject, 0);
             _callCount = 0;

@@ -69,7 +69,7 @@ public class JobLvResetWindow : SingletonWindow<JobLvResetWindow>
 		if (_state == WindowState.Close || _state == WindowState.Closing)
 		{
 			Open();
-			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", 0.15f, 1.0f);
+			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenWIndow", GameDataFormat.SE_OPEN_WINDOW_DELAY, 1.0f);
 		}
 	}
 
@@ -93,7 +93,7 @@ public class JobLvResetWindow : SingletonWindow<JobLvResetWindow>
 		SingletonJsonData<UserData>.Entity.ResetLv(_jobKey);
 		SingletonMonoBehaviour<JobSelectScroll>.Instance.UpdateUI();
 		// Input stays blocked through the flashing, then the refund message shows.
-		StartCoroutine(MonoBehaviorExtentsion.DelayMethod(this, 1.050998f, () => {
+		StartCoroutine(MonoBehaviorExtentsion.DelayMethod(this, AudioLength.SE_DIE, () => {
 			_collider.SetActive(false);
 			var returnCoinMessage = string.Format(SingletonExcelData<TextData>.Entity.Get("ReturnCoin"), _returnCoin);
 			SingletonMonoBehaviour<CommonMessageWindow>.Instance.Show(returnCoinMessage, SingletonExcelData<TextData>.Entity.Get("OK"));

@@ -54,11 +54,11 @@ public class JobLvUpButtonAssistant : ChangeImageButtonAssistant
 		// Level 0 means the job is locked, so this purchase unlocks it instead of levelling it up.
 		if (SingletonJsonData<UserData>.Entity.GetLv(SingletonMonoBehaviour<JobSelectScroll>.Instance.CurrentJobKey) == 0) {
 			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_OpenTreasureBox");
-			SingletonMonoBehaviour<JobSelecUIUnit>.Instance.ShowCollider(0.2209977f);
+			SingletonMonoBehaviour<JobSelecUIUnit>.Instance.ShowCollider(AudioLength.SE_OPEN_TREASURE_BOX);
 			SingletonMonoBehaviour<JobSelecUIUnit>.Instance.RemoveLock();
 		} else {
 			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_LvUp");
-			SingletonMonoBehaviour<JobSelecUIUnit>.Instance.ShowCollider(0.5780045f);
+			SingletonMonoBehaviour<JobSelecUIUnit>.Instance.ShowCollider(AudioLength.SE_LV_UP);
 			SingletonMonoBehaviour<LevelUpImage>.Instance.Play();
 		}
 		// The cost charged is the _cost that the last Update read for this job.

@@ -38,7 +38,7 @@ public class JobSelectScroll : SingletonMonoBehaviour<JobSelectScroll>
 		// Creates one page per job, using each entry's first data value as the key, then destroys
 		// the template.
 		foreach (var item in SingletonExcelData<JobData>.Entity.ItemList) {
-			CreateJobImage(item.DataList[0]);
+			CreateJobImage(item.DataList[JobDataKeyNo.KEY]);
 		}
 		Destroy(_partsOrizinal);
 

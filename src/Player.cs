@@ -108,7 +108,7 @@ public class Player : Character
 
                 // Max HP is capped at 99 and does not grow for Ninja, so only the status gain is
                 // reported.
-                if (GetMaxHP() >= 99 || UserData.Entity.CurrentJobKey == "Ninja")
+                if (GetMaxHP() >= GameDataFormat.PLAYER_MAX_HP || UserData.Entity.CurrentJobKey == "Ninja")
                 {
                     message = TextData.Entity.Get("UpStatus");
                 }
@@ -117,7 +117,7 @@ public class Player : Character
                 // block, so an even count means this dragon gives DCY.
                 infoList.Add(string.Format(message, DungeonData.DeadDragonNum % 2 == 0 ? "DCY" : "ATK"));
             }
-            else if (GetMaxHP() < 99 && UserData.Entity.CurrentJobKey != "Ninja")
+            else if (GetMaxHP() < GameDataFormat.PLAYER_MAX_HP && UserData.Entity.CurrentJobKey != "Ninja")
             {
                 if (_attackedEnemyKey.AnyEqual(new string[] { "Ghost", "Lich" }) == false)
                 {
@@ -312,7 +312,7 @@ public class Player : Character
             maxHP += DungeonData.BustEnemyNum;
         }
 
-        return Mathf.Min(maxHP, 99);
+        return Mathf.Min(maxHP, GameDataFormat.PLAYER_MAX_HP);
     }
 
     public bool ShouldAttack(DirectionType directionType)

@@ -55,7 +55,7 @@ public class Statue : Facility
     /// </summary>
     protected virtual int GetCost()
     {
-        int cost = Mathf.RoundToInt(DungeonData.HaveCoin * 0.1f);
+        int cost = Mathf.RoundToInt(DungeonData.HaveCoin * GameDataFormat.STATURE_COST_RATE);
         return Mathf.Max(cost, 1);
     }
 
@@ -70,7 +70,7 @@ public class Statue : Facility
         base.Execute(callback);
         System.Action yesDecision = () =>
         {
-            StartCoroutine(this.DelayMethod(0.7f, InvokeEffect));
+            StartCoroutine(this.DelayMethod(GameDataFormat.CLOSE_WINDOW_TIME, InvokeEffect));
         };
         SingletonMonoBehaviour<DungeonMessageWindow>.Instance.Show(
             GetMainText(),

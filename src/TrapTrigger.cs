@@ -124,7 +124,7 @@ public class TrapTrigger : RideObject
 		SEManager.Instance.PlaySE("SE_Trap");
 
 		//罠の発動アニメーションが終わってから、罠の影響を出す
-		this.StartCoroutine(this.DelayMethod(0.5760091f, ApplyEffect, callback));
+		this.StartCoroutine(this.DelayMethod(AudioLength.SE_TRAP, ApplyEffect, callback));
 	}	
 
 	/************************************************************/

@@ -34,7 +34,7 @@ public class TreasureBox : Facility
     private void SetTreasureType()
     {
         //得意なやつのほうに寄せちゃう
-        string favoriteItem = SingletonExcelData<JobData>.Entity.GetItemData(SingletonJsonData<UserData>.Entity.CurrentJobKey).DataList[3];
+        string favoriteItem = SingletonExcelData<JobData>.Entity.GetItemData(SingletonJsonData<UserData>.Entity.CurrentJobKey).DataList[JobDataKeyNo.EQUIPMENT_TYPE];
         // Weights sum to 80 and only their share counts: Drug 30/80 is 37.5%.
         Dictionary<ItemType, int> probabilityDict = new Dictionary<ItemType, int>()
         {
@@ -110,7 +110,7 @@ public class TreasureBox : Facility
 
         System.Action yesFunction = () =>
         {
-            StartCoroutine(this.DelayMethod(0.7f, Open));
+            StartCoroutine(this.DelayMethod(GameDataFormat.CLOSE_WINDOW_TIME, Open));
         };
 
         // Drugs skip the check, so _canGet keeps its last value and starts true.

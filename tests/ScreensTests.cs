@@ -12,7 +12,7 @@ public class ScreensTests
 {
 	static UserData User => SingletonJsonData<UserData>.Entity;
 	static JobData Jobs => SingletonExcelData<JobData>.Entity;
-	static string Job(int no) => Jobs.ItemList[no].DataList[0];
+	static string Job(int no) => Jobs.ItemList[no].DataList[JobDataKeyNo.KEY];
 
 	/// <summary>The Load scene (MainManager makes the managers), then the scene, as the host builds them.</summary>
 	static void Open(string scene)
@@ -105,7 +105,7 @@ public class ScreensTests
 	public void BookShowsRegisteredEntriesByNameAndOpensAStory()
 	{
 		TestApp.Reset();
-		var enemy = SingletonExcelData<EnemyData>.Entity.ExtractList(0).First(key => !key.Contains("Dragon"));
+		var enemy = SingletonExcelData<EnemyData>.Entity.ExtractList(EnemyDataKeyNo.KEY).First(key => !key.Contains("Dragon"));
 		User.RegisterBook(BookType.Enemy, enemy);
 		User.RegisterBook(BookType.Story, "AskedKing");
 		Open(SceneName.BOOK);
