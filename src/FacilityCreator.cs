@@ -110,7 +110,7 @@ public static class FacilityCreator
     {
         if (_movableCornerList.Count == 0)
         {
-            Debug.LogWarning($"設置な可能な角がありません！");
+            Debug.LogWarning("設置な可能な角がありません！");
             return;
         }
 

@@ -44,7 +44,7 @@ public class JobLvResetButtonAssistant : ChangeImageButtonAssistant
 		// Hides the artifact window first and opens the reset window 0.4 seconds later, so the two
 		// do not overlap.
 		SingletonMonoBehaviour<JobLvResetWindow>.Instance.StartCoroutine(
-			MonoBehaviorExtentsion.DelayMethod(this, 0.4f, SingletonMonoBehaviour<JobLvResetWindow>.Instance.Show)
+			this.DelayMethod(0.4f, SingletonMonoBehaviour<JobLvResetWindow>.Instance.Show)
 		);
 	}
 

@@ -93,7 +93,7 @@ public class JobLvResetWindow : SingletonWindow<JobLvResetWindow>
 		SingletonJsonData<UserData>.Entity.ResetLv(_jobKey);
 		SingletonMonoBehaviour<JobSelectScroll>.Instance.UpdateUI();
 		// Input stays blocked through the flashing, then the refund message shows.
-		StartCoroutine(MonoBehaviorExtentsion.DelayMethod(this, AudioLength.SE_DIE, () => {
+		StartCoroutine(this.DelayMethod(AudioLength.SE_DIE, () => {
 			_collider.SetActive(false);
 			var returnCoinMessage = string.Format(SingletonExcelData<TextData>.Entity.Get("ReturnCoin"), _returnCoin);
 			SingletonMonoBehaviour<CommonMessageWindow>.Instance.Show(returnCoinMessage, SingletonExcelData<TextData>.Entity.Get("OK"));

@@ -46,7 +46,7 @@ public class JobLvUpButtonAssistant : ChangeImageButtonAssistant
 		// shorter block.
 		SingletonMonoBehaviour<JobSelecUIUnit>.Instance.ShowCollider(1.0570068f);
 		// Level-up runs after a short delay so the press animation shows first.
-		StartCoroutine(MonoBehaviorExtentsion.DelayMethod(this, 0.06840816f, LvUp));
+		StartCoroutine(this.DelayMethod(0.06840816f, LvUp));
 	}
 
 	private void LvUp()

@@ -50,7 +50,7 @@ public class JobSelectScroll : SingletonMonoBehaviour<JobSelectScroll>
 
 		// Centers on the saved job after a short delay; before this finishes, page changes do not
 		// overwrite the saved job.
-		StartCoroutine (MonoBehaviorExtentsion.DelayMethod (this, 0.01f, () => {
+		StartCoroutine (this.DelayMethod (0.01f, () => {
 			GetComponent<ScrollRectSnap>().ChangeCenter(SingletonExcelData<JobData>.Entity.KeyToNo(SingletonJsonData<UserData>.Entity.CurrentJobKey));
 			_isCompletedCentering = true;
 		}));

@@ -132,6 +132,6 @@ public static class MovingExecutor
         }
 
         // 時間が0になったら実行終了
-        _isExecuting = !(_duration == 0);
+        _isExecuting = _duration != 0;
     }
 }

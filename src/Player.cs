@@ -239,7 +239,7 @@ public class Player : Character
                 {
                     if (!string.IsNullOrEmpty(infoText))
                     {
-                        infoText += "\n"; ;
+                        infoText += "\n";
                     }
 
                     infoText += info;

@@ -7,7 +7,7 @@ public class ToJobSelectButtonAssistant : ChangeImageButtonAssistant
     [SerializeField]
     GameObject _jobImage;
 
-    private new void Start()
+    private void Start()
     {
         // ジョブ
         var job = SingletonJsonData<UserData>.Entity.CurrentJobKey;
