@@ -69,7 +69,7 @@ public class Character : CharacterParameter
         ShakeAction.StopIfneeded(gameObject);
 
         ChangeDirection(CurrentMapPostion.GetDirection(_attackTarget.CurrentMapPostion));
-        // Draw behind the target when standing lower on the grid (larger Y) and in front
+        // Draw behind the target when standing higher on the grid (larger Y) and in front
         // otherwise; FinishedAttackAction puts the order back to 0.
         _spriteRenderer.sortingOrder = CurrentMapPostion.Y > _attackTarget.CurrentMapPostion.Y ? -1 : 1;
 

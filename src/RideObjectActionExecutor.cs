@@ -16,8 +16,8 @@ public static class RideObjectActionExecutor
     /// </summary>
     public static void Excute(Action callback)
     {
-        // The flag is cleared before running, so a ride object that sets it again asks for another
-        // pass.
+        // The flag is cleared before running; TurnManager.BeginMove sets it again for the next
+        // move.
         NeedToExcute = false;
 
         _callback = callback;

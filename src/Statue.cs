@@ -50,7 +50,7 @@ public class Statue : Facility
     }
 
     /// <summary>
-    /// Ten percent of held coins, rounded, at least 1: 25 coins cost 3, and 0 coins cost 1, which
+    /// Ten percent of held coins, rounded, at least 1: 24 coins cost 2, and 0 coins cost 1, which
     /// then fails the check.
     /// </summary>
     protected virtual int GetCost()
