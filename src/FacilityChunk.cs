@@ -84,7 +84,7 @@ public class FacilityChunk : MonoBehaviour {
                 || typeof(T) == typeof(GoddessStatue))
         {
             var statue = t as Statue;
-            _statueInfoList.Add(new StatueInfo(statue, typeof(T) == typeof(DevilStatue)));
+            _statueInfoList.Add(new StatueInfo(statue, statue is DevilStatue));
         }
     }
 
@@ -106,7 +106,7 @@ public class FacilityChunk : MonoBehaviour {
                 || typeof(T) == typeof(GoddessStatue))
         {
             var statue = t as Statue;
-            var info = new StatueInfo(statue, typeof(T) == typeof(DevilStatue));
+            var info = new StatueInfo(statue, statue is DevilStatue);
             _statueInfoList.Remove(info);
         }
     }

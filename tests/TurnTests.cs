@@ -282,6 +282,7 @@ public class TurnTests
 		Go(d);
 		Yes();
 		Assert.True(DungeonData.IsEnabledStatueEffect(StatueEffectType.RunawayCurse));
+		Assert.DoesNotContain(Map.FacilityChunk.StatueInfoList, s => s.Position == devil.Postion);   // a used statue leaves the save
 
 		// The blessing lasts its floors, each one loaded (the curse's end is told on its own), and the next floor says it is gone.
 		int floors = SingletonExcelData<StatueData>.Entity.GetFloorNum(StatueEffectType.FightBlessing);
